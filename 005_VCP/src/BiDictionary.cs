@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Custom dictionary with ability to search KEY by value. 
+/// (For unidirectional dictionary you can do this via LINQ, but iy could be resource expensive at enormous dictinary sizes.)
+/// </summary>
+public class BiDictionary<K, V> : Dictionary<K, V>, IDisposable
+{
+    /// <summary>
+    /// Maps each value back to its key, so values must be unique across the dictionary; Add throws
+    /// on a duplicate value.
+    /// </summary>
+    private Dictionary<V, K> backward;
+    public new virtual V this[K key]
+    {   // need to overwrite indexer in order to maintain backward[] 
+        get { V v = base[key]; return v; }
+        // Overwriting an existing key leaves its old value still mapped in backward to that key.
+        set { base[key] = value; backward[value] = key; }
+    }
+
+    public BiDictionary() : base() { backward = new Dictionary<V, K>();  }
+    public new virtual void Add(K key, V value)
+    {
+        base.Add(key, value); 
+        // If this throws on a duplicate value, the forward entry added above stays in place.
+        backward.Add(value, key);
+    }
+
+    public new virtual void Clear()
+    {   // need to overwrite Clear so that both dictionaries will be empty.
+        base.Clear();
+        backward.Clear();
+    }
+
+    public K getKeyByValue(V v) 
+    {
+        // Throws KeyNotFoundException when no key holds this value.
+        K key = backward[v];
+        return key;
+    }
+    private void releaseManaged() { }
+    protected virtual void Dispose(bool disposing)
+    {
+        if (disposing) releaseManaged();
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+internal class ParserGetVersion : Parser
+{
+	public ParserGetVersion()
+	{
+		this.OK = false;
+		this.receivedData = new Queue<byte>(10240);
+	}
+
+	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+	public override bool IncomingData(byte dataByte)
+	{
+		this.receivedData.Enqueue(dataByte);
+		// Nothing is decoded below 75 bytes. This method never returns true, even after
+		// "VERSIONS:" is found; a match only sets OK.
+		bool flag = this.receivedData.Count < 75;
+		bool result;
+		if (flag)
+		{
+			result = false;
+		}
+		else
+		{
+			string @string = ASCIIEncoding.ASCII.GetString(this.receivedData.ToArray());
+			bool flag2 = @string.Contains("VERSIONS:");
+			if (flag2)
+			{
+				this.OK = true;
+			}
+			result = false;
+		}
+		return result;
+	}
+
+	public override ReadOperationResult getResult()
+	{
+		// Reports TIMEOUT when "VERSIONS:" was seen and ERROR_Result when it was not.
+		bool ok = this.OK;
+		ReadOperationResult result;
+		if (ok)
+		{
+			result = new ReadOperationResult(ReadOperationResult.Result.TIMEOUT);
+		}
+		else
+		{
+			result = new ReadOperationResult(ReadOperationResult.Result.ERROR_Result);
+		}
+		return result;
+	}
+
+	public override byte[] GetReceivedData()
+	{
+		byte[] result = this.receivedData.ToArray();
+		return result;
+	}
+
+	private bool OK;
+
+	private Queue<byte> receivedData;
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+internal class ParserTextLine : Parser
+{
+	public ParserTextLine(byte[] lineEndCharacters)
+	{
+		this.lineEndCharacters = "\r\n";
+		this.receivedData = new Queue<byte>(512);
+		// Replaces the default CRLF set in the constructor. A null argument throws from GetString.
+		this.lineEndCharacters = ASCIIEncoding.ASCII.GetString(lineEndCharacters);
+		this.kazkas = "";
+	}
+
+	public ParserTextLine()
+	{
+		this.lineEndCharacters = "\r\n";
+		this.receivedData = new Queue<byte>(512);
+		this.kazkas = "";
+	}
+
+	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+	public override bool IncomingData(byte dataByte)
+	{
+		string @string = ASCIIEncoding.ASCII.GetString(new byte[]
+		{
+			dataByte
+		});
+		// End characters arriving before any data are dropped, so a terminator left over from the
+		// previous line cannot end this one empty.
+		bool flag = this.receivedData.Count == 0 && this.lineEndCharacters.Contains(@string);
+		bool result;
+		if (flag)
+		{
+			result = false;
+		}
+		else
+		{
+			this.receivedData.Enqueue(dataByte);
+			// Kept as text so a multi-byte terminator split across bytes is still found, for
+			// example "\r" then "\n". The stored line includes the terminator.
+			this.kazkas += @string;
+			bool flag2 = this.kazkas.Contains(this.lineEndCharacters);
+			if (flag2)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+		}
+		return result;
+	}
+
+	public override ReadOperationResult getResult()
+	{
+		// Any buffered byte gives SUCCESS, even if the terminator never arrived.
+		bool flag = this.receivedData.Count > 0;
+		ReadOperationResult result;
+		if (flag)
+		{
+			result = new ReadOperationResult(ReadOperationResult.Result.SUCCESS);
+		}
+		else
+		{
+			result = new ReadOperationResult(ReadOperationResult.Result.TIMEOUT);
+		}
+		return result;
+	}
+
+	public override byte[] GetReceivedData()
+	{
+		byte[] result = this.receivedData.ToArray();
+		return result;
+	}
+
+	public string GetReceivedLine()
+	{
+		string result = ASCIIEncoding.ASCII.GetString(this.receivedData.ToArray());
+		return result;
+	}
+
+	private string lineEndCharacters;
+
+	private Queue<byte> receivedData;
+
+	private string kazkas;
+}

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+
+internal class ParserWaitForNBytes : Parser
+{
+	/// <summary>
+	/// A negative count throws from the Queue constructor. With a count of 0, IncomingData never
+	/// returns true.
+	/// </summary>
+	public ParserWaitForNBytes(int count)
+	{
+		this.expectedByteCount = count;
+		this.receivedData = new Queue<byte>(count);
+	}
+
+	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+	public override bool IncomingData(byte dataByte)
+	{
+		this.receivedData.Enqueue(dataByte);
+		int num;
+		if (this.receivedData.Count == this.expectedByteCount)
+		{
+			num = 1;
+		}
+		else
+		{
+			num = 0;
+		}
+		bool flag = num != 0;
+		return flag;
+	}
+
+	public override ReadOperationResult getResult()
+	{
+		// Only an exact count gives SUCCESS. If a further byte arrives after completion, the
+		// result becomes TIMEOUT.
+		bool flag = this.receivedData.Count == this.expectedByteCount;
+		ReadOperationResult result;
+		if (flag)
+		{
+			result = new ReadOperationResult(ReadOperationResult.Result.SUCCESS);
+		}
+		else
+		{
+			result = new ReadOperationResult(ReadOperationResult.Result.TIMEOUT);
+		}
+		return result;
+	}
+
+	public override byte[] GetReceivedData()
+	{
+		byte[] result = this.receivedData.ToArray();
+		return result;
+	}
+
+	private int expectedByteCount;
+
+	private Queue<byte> receivedData;
+}

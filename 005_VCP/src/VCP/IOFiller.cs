@@ -1,0 +1,57 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using VCPLibrary;
+
+namespace VCP
+{
+	/// <summary>
+	/// Fills profile I/O slots in order from startAt.
+	/// </summary>
+	public class IOFiller
+	{
+		public unsafe IOFiller(profile* p, int startAt)
+		{
+			index = startAt;
+			prof = p;
+		}
+
+		public void AddIO(int slotNr, ushort id, Trigger trigger, bool highPriority, int average)
+		{
+			// Later calls without a slot number continue from slotNr + 1.
+			index = slotNr;
+			AddIO(id, trigger, highPriority, average);
+		}
+
+		public unsafe void AddIO(ushort id, Trigger trigger, bool highPriority, int average)
+		{
+			// 40 slots on Eco4, FmBaseFM1 and FmFriends; 80 otherwise.
+			int num = (int)(HardwareVersion.Current.IsAnyOf(new HW[]
+			{
+				HW.Eco4,
+				HW.FmBaseFM1,
+				HW.FmFriends
+			}) ? 40 : 80);
+			// Entries at or past the limit are dropped silently, and index does not advance.
+			bool flag = index >= num;
+			if (!flag)
+			{
+				prof->io[index].id = id;
+				ushort num2 = (ushort)trigger;
+				// Bit 0 marks the slot as used; bit 1 adds high priority.
+				num2 |= 1;
+				bool flag2 = highPriority;
+				if (flag2)
+				{
+					num2 |= 2;
+				}
+				prof->io[index].mask = num2;
+				prof->io[index].average = average;
+				index++;
+			}
+		}
+
+		private int index;
+
+		private unsafe profile* prof;
+	}
+}
