@@ -67,7 +67,7 @@ namespace FMConfiguration
                     // 0..65535 range.
                     if (idValue < 0) idValue += 65536;
                     int valueLength = bs[2];
-                    var bytes = bs.GetRange(3, valueLength);
+                    var bytes = bs.Skip(3).Take(valueLength).ToList();
                     if (bytes.Count() != valueLength) break;
                     ps[idValue] = bytes;
                     bs.RemoveRange(0, valueLength + 3);

@@ -140,7 +140,6 @@ namespace FMConfiguration
 
         public void Dispose()
         {
-            throw new NotSupportedException();
         }
 
         public Func<string> GetPassword { get; set; }

@@ -6,6 +6,8 @@ using Communication;
 using log4net;
 
 namespace FMConfiguration {
+	public enum FWUStatus { FWUConnecting, FWUSending, FWUWriting }
+
 	public class FWUProgressArgs : EventArgs {
 		public double Progress { get; private set; }
 		public FWUStatus Status { get; private set; }

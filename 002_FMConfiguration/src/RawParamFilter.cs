@@ -3,6 +3,11 @@ using System.Linq;
 
 namespace FMConfiguration
 {
+    public interface IRawParameterFilter
+    {
+        RawParameterCollection Filter(RawParameterCollection src);
+    }
+
     /// <summary>
     /// Routes each id to the profile or base table depending on its range.
     /// </summary>

@@ -11,6 +11,14 @@ namespace FMConfiguration
     {
         private Dictionary<int, IEnumerable<byte>> parameters = new Dictionary<int, IEnumerable<byte>>();
 
+        public RawParameterCollection() { }
+
+        public RawParameterCollection(IEnumerable<KeyValuePair<int, IEnumerable<byte>>> src)
+        {
+            foreach (var p in src)
+                parameters[p.Key] = p.Value;
+        }
+
         public IEnumerable<int> Ids
         {
             get

@@ -25,6 +25,15 @@ namespace Communication
     }
 
     /// <summary>
+    /// The handle that receiveAsync returns and cancelAsyncReceive takes back; it is fed each
+    /// received byte and returns false once its packet is complete.
+    /// </summary>
+    public interface AsyncReceiveHandler
+    {
+        bool PutByte(byte b);
+    }
+
+    /// <summary>
     /// Timeouts are in milliseconds, and executeCommand and waitResponse throw
     /// CommunicationTimeoutException when no packet completes in time.
     /// </summary>
