@@ -20,8 +20,6 @@ namespace Communication
             // DTR and RTS stay asserted while the port is open, because handshaking is off.
             port.DtrEnable = true;
             port.RtsEnable = true;
-            // NUL bytes are kept, since binary replies may contain zeros.
-            port.DiscardNull = false;
             port.Handshake = Handshake.None;
             port.StopBits = StopBits.One;
             port.WriteTimeout = 5000;

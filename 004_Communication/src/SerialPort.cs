@@ -1,5 +1,6 @@
 using System;
 using System.IO.Ports;
+using System.Threading;
 
 namespace Communication
 {
@@ -97,14 +98,35 @@ namespace Communication
             port.Dispose();
         }
 
+        SerialDataReceivedEventHandler polledHandlers;
+
         public void RegisterRXHandler(SerialDataReceivedEventHandler handler)
         {
             port.DataReceived += handler;
+            // Mono never raises DataReceived, so a background thread calls the handlers itself
+            // while bytes are waiting, until the last one is unregistered.
+            polledHandlers += handler;
+            if (polledHandlers == handler)
+                new Thread(PollRX) { IsBackground = true }.Start();
+        }
+
+        void PollRX()
+        {
+            for (SerialDataReceivedEventHandler handlers; (handlers = polledHandlers) != null; Thread.Sleep(2))
+            {
+                try
+                {
+                    if (port.IsOpen && port.BytesToRead > 0)
+                        handlers(port, null);
+                }
+                catch (Exception) { } // e.g. the port was closed meanwhile
+            }
         }
 
         public void UnregisterRXHandler(SerialDataReceivedEventHandler handler)
         {
             port.DataReceived -= handler;
+            polledHandlers -= handler;
         }
 
 
