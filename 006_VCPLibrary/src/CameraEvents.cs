@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using autoIOfill;
-using FMSC;
+using static VCPLibrary.autoIOfill;
 
 
 namespace VCPLibrary
@@ -34,7 +33,7 @@ namespace VCPLibrary
 		
 		public enum eIOlist
 		{
-			ioList ,
+			PS_STATUS ,
 		} ;
 			
 
@@ -81,7 +80,7 @@ namespace VCPLibrary
 		{
 			switch( ioList )
 			{
-				case eIOlist.ioList:
+				case eIOlist.PS_STATUS:
 				  return paramSet;
 
 				default :

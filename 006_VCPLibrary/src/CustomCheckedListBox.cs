@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
-using CameraEvents;
+using static VCPLibrary.CameraEvents;
 using System.Linq;
 
 namespace VCPLibrary {

@@ -218,7 +218,7 @@ namespace VCPLibrary {
         public bool OpenPort()
         {
             // A fresh port is created on every open because ClosePort disposes the previous one.
-            serialPort = new SerialPort();
+            serialPort = new System.IO.Ports.SerialPort();
             try
             {
                 serialPort.PortName = portNameLocal;
