@@ -18,6 +18,10 @@ namespace VCPLibrary
         Eco4UBI,
         Eco5Light,
         Obdavia,
+        // VCP's older names: types with no current equivalent, then aliases of the current ones.
+        FM3612, FM1200, FmBaseFM1, FmFriends, FM4100ALL_BLUE, FM4200LOCAL_BLUE, FMBLUEINCA, FM4300LOCAL_BLUE, FMBLUETCO,
+        FM5500ALL_GREEN, PRO5ALL_GREEN, PRO3ALL_GREEN, PRO7ALL_GREEN, FMPROCBLocal_GREEN,
+        UNKNOWN = Unknown, ECO_4 = Eco4, PRO_4 = Pro4, LCV_4 = Tco4HCV, TCO_4 = Tco4LCV, PLUG_4 = Plug4, ECO_4S = Eco5Light,
     };
 
     public enum CanInterface

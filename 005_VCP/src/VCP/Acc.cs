@@ -63,5 +63,17 @@ public partial class Acc : Form
 			decimal value = this.numericUpDown5.Value;
 			*(int*)((byte*)Module1.profile_for_config + 244) = decimal.ToByte(value);
 		}
+
+		/// <summary>
+		/// Shows the profile's values: the enable flag at 224 and the five slots at 228-244.
+		/// </summary>
+		private unsafe void Acc_Load(object sender, EventArgs e)
+		{
+			byte* profile = (byte*)Module1.profile_for_config;
+			NumericUpDown[] boxes = { numericUpDown1, numericUpDown2, numericUpDown3, numericUpDown4, numericUpDown5 };
+			checkBox1.Checked = *(sbyte*)(profile + 224) == 1;
+			for (int i = 0; i < boxes.Length; i++)
+				boxes[i].Value = *(uint*)(profile + 228 + 4 * i);
+		}
 	}
 }

@@ -545,5 +545,27 @@ namespace VCP
             // The up-down box limits the value to 5 through 86400 seconds, which fits a uint.
             interval = cbCaptureByInterval.Checked ? (uint)nudInterval.Value : 0;
         }
+
+        /// <summary>
+        /// Lists the three resolutions and shows the values the form holds.
+        /// </summary>
+        private void CameraConfig_Load(object sender, EventArgs e)
+        {
+            for (int i = 0; i < 3; i++)
+                cbResolution.Items.Add(getResolutionByIdx(i));
+            cbResolution.SelectedIndex = resolution;
+            compression = (byte)tbCompression.Value;
+            exposure = (byte)tbExposure.Value;
+            gbCaptureByInterval.Enabled = cbCaptureByInterval.Checked;
+            updateInterval();
+        }
+
+        /// <summary>
+        /// nudInterval has no ValueChanged handler, so its value is taken on closing.
+        /// </summary>
+        private void CameraConfig_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            updateInterval();
+        }
     }
 }

@@ -171,5 +171,34 @@ namespace VCP
         {
             this.Close();
         }
+
+        /// <summary>
+        /// One row per IO, checked from io_bitmask; an IO is valid when a used I/O slot of the
+        /// profile holds it (invalid rows are drawn red).
+        /// </summary>
+        private unsafe void CameraEventSettings_Load(object sender, EventArgs e)
+        {
+            IOItem* io = Module1.profile_for_config->io;
+            for (int i = 0; i < paramSetLocal.Count; i++)
+            {
+                CameraEvents.IOparamSet param = paramSetLocal[i];
+                param.valid = false;
+                for (int slot = 0; slot < Module1.IOSlotCount(); slot++)
+                    param.valid |= (io[slot].mask & 1) != 0 && io[slot].id == param.ioId;
+                paramSetLocal[i] = param;
+                checkedListBox1.Items.Add(IO_id.GetName(param.ioId) ?? param.ioId.ToString(), (io_bitmask & (1UL << i)) != 0);
+            }
+            checkedListBox1.SetParamList(paramSetLocal);
+        }
+
+        /// <summary>
+        /// Bit i of io_bitmask is set for each checked row i.
+        /// </summary>
+        private void CameraEventSettings_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            io_bitmask = 0;
+            foreach (int i in checkedListBox1.CheckedIndices)
+                io_bitmask |= 1UL << i;
+        }
     }
 }

@@ -485,5 +485,70 @@ namespace VCP
 				base.Dispose(false);
 			}
 		}
+
+		/// <summary>
+		/// Shows the profile's custom ignition (2012-2022) as FormClosing stores it. The CAN LCV
+		/// speed and ignition rows are offered on LCV units, the wheel speed row on the others.
+		/// </summary>
+		private unsafe void CustomIgnition_Load(object sender, EventArgs e)
+		{
+			byte* profile = (byte*)Module1.profile_for_config;
+			int flags = *(ushort*)(profile + 2012);
+			CheckBox[] sources = { checkBox_DIN1, checkBox_DIN2, checkBox_DIN3, checkBox_DIN4, checkBox_MovSens, checkBox_PowerSupply, checkBox_RPM, checkBox_WheelSpeed, checkBox_GPSSpeed, checkBox_StateDuration };
+			bool lcv = VCPLibrary.HardwareVersion.Current.IsTcoLCV();
+
+			for (int i = 0; i < sources.Length; i++)
+				sources[i].Checked = (flags & (1 << i)) != 0;
+			rbOR.Checked = (flags & 1024) != 0;
+			rbAND.Checked = !rbOR.Checked;
+			cbCANignition.Checked = (flags & 0x800) != 0;
+			cbxCLspeed.Checked = (flags & 0x1000) != 0;
+			cbxCLignition.Checked = (flags & 0x2000) != 0;
+			checkBox_OBD_PIN1.Checked = (flags & 0x8000) != 0;
+
+			numericUpDown_WheelSpeed.Visible = checkBox_WheelSpeed.Visible = label_WheelKmh.Visible = !lcv;
+			nudCLspeed.Visible = cbxCLspeed.Visible = lCLspeed.Visible = cbxCLignition.Visible = lcv;
+			show(numericUpDown_GPSSpeed, *(profile + 2022));
+			show(numericUpDown_PowerSupply, *(ushort*)(profile + 2014));
+			show(numericUpDown_RPM, *(ushort*)(profile + 2016) / 8M);
+			if (lcv)
+				show(nudCLspeed, *(ushort*)(profile + 2018));
+			else
+				show(numericUpDown_WheelSpeed, *(ushort*)(profile + 2018) / 256M);
+			show(numericUpDown_StateDuration, *(ushort*)(profile + 2020));
+
+			numericUpDown_PowerSupply.Enabled = checkBox_PowerSupply.Checked;
+			numericUpDown_GPSSpeed.Enabled = checkBox_GPSSpeed.Checked;
+			numericUpDown_RPM.Enabled = checkBox_RPM.Checked;
+			numericUpDown_WheelSpeed.Enabled = checkBox_WheelSpeed.Checked;
+			numericUpDown_StateDuration.Enabled = checkBox_StateDuration.Checked;
+			nudCLspeed.Enabled = cbxCLspeed.Checked;
+			this.UpdateWarning();
+		}
+
+		/// <summary>
+		/// A value the box cannot show (such as 0 in a profile never set) shows as its nearest limit.
+		/// </summary>
+		private static void show(NumericUpDown box, decimal value)
+		{
+			box.Value = Math.Min(box.Maximum, Math.Max(box.Minimum, value));
+		}
+
+		private void checkBox_WheelSpeed_CheckedChanged(object sender, EventArgs e)
+		{
+			this.numericUpDown_WheelSpeed.Enabled = this.checkBox_WheelSpeed.Checked;
+			this.UpdateWarning();
+		}
+
+		private void checkBox_RPM_CheckedChanged(object sender, EventArgs e)
+		{
+			this.numericUpDown_RPM.Enabled = this.checkBox_RPM.Checked;
+			this.UpdateWarning();
+		}
+
+		private void cbCANignition_CheckedChanged(object sender, EventArgs e)
+		{
+			this.UpdateWarning();
+		}
 	}
 }

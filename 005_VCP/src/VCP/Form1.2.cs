@@ -202,7 +202,7 @@ namespace VCP
 		/// <returns>no return</returns>
 		private void warnSSL()
 		{
-			this.messageBoxHelperCPP.msgBoxShow(this,
+			messageBoxHelperCPP.msgBoxShow(this,
 				"Warning! Devices with enabled SSL but without\ncertificates uploaded will remain unprotected.",
 				"Warning",MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
@@ -490,7 +490,7 @@ namespace VCP
 							versionDifferenceKeyServiceFW = actualFwVersion - matchingFwVersion ;
 							if(versionDifferenceKeyServiceFW > 0)
 							{
-								this.messageBoxHelperCPP.msgBoxShow(this,"FW is newer than configurator supported version!"+"\r\n"
+								messageBoxHelperCPP.msgBoxShow(this,"FW is newer than configurator supported version!"+"\r\n"
 								                                    +"This configurator supports FW version "+keyServiceFW+"\r\n"
 								                                    +"[Send CFG] and [Get CFG] buttons will be disabled."+"\r\n\r\n"
 								                                    +"Update of configurator version is required!",
@@ -516,7 +516,7 @@ namespace VCP
 											// "12" would give "312", which sorts after "0312".
 											if (String.Join("", arr).CompareTo("0312") < 0)
 											{
-												var result = this.messageBoxHelperCPP.msgBoxShow(this,"WARNING! It is mandatory to save configuration file and upload it to the device after FW update if you are using LCV functionality.\r\n\r\nWould you like to save the configuration file?", "WARNING", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
+												var result = messageBoxHelperCPP.msgBoxShow(this,"WARNING! It is mandatory to save configuration file and upload it to the device after FW update if you are using LCV functionality.\r\n\r\nWould you like to save the configuration file?", "WARNING", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
 												switch(result){
 													case DialogResult.Yes: {
 														// With Yes, the configuration is read and saved
@@ -561,7 +561,7 @@ namespace VCP
 				}
 				catch(Exception ex)
 				{
-					this.messageBoxHelperCPP.msgBoxShow(this,ex.Message,rm.GetString("Error"),MessageBoxButtons.OK,MessageBoxIcon.Hand);
+					messageBoxHelperCPP.msgBoxShow(this,ex.Message,rm.GetString("Error"),MessageBoxButtons.OK,MessageBoxIcon.Hand);
 					bConnect.Text = rm.GetString("Connect");
 					bBatteryOFF.Visible = false;
 					this.safeClose();
@@ -619,7 +619,7 @@ namespace VCP
 			{
 				port.discardInBuffer();
 				this.safeClose();
-				this.messageBoxHelperCPP.msgBoxShow(this,rm.GetString("WrongDeviceType"),rm.GetString("Info"),MessageBoxButtons.OK,MessageBoxIcon.Information);//"Wrong device type"
+				messageBoxHelperCPP.msgBoxShow(this,rm.GetString("WrongDeviceType"),rm.GetString("Info"),MessageBoxButtons.OK,MessageBoxIcon.Information);//"Wrong device type"
 				this.cbDevType.SelectedIndex = 0;
 			}
 			// The reference profile is stored in both branches, so later checks for changes
@@ -666,7 +666,7 @@ namespace VCP
 			pl = new ParserTextLine();
 			imei = "";
 			try{
-				fmDevice.Comm = port;
+				fmDevice.communication = port;
 				imei = fmDevice.GetIMEI();	
 				if(imei != null && imei.Length > 0) {
 					this.textBox8.Text = imei;
@@ -883,7 +883,7 @@ namespace VCP
 			else
 			{ 
 				this.UpdateStatus(Color.Red,rm.GetString("SendingNotStarted"));
-				this.messageBoxHelperCPP.msgBoxShow(this,rm.GetString("SendingNotStarted"),rm.GetString("Warning"),
+				messageBoxHelperCPP.msgBoxShow(this,rm.GetString("SendingNotStarted"),rm.GetString("Warning"),
 				MessageBoxButtons.OK,MessageBoxIcon.None);
 			}
 		}
@@ -906,7 +906,7 @@ namespace VCP
 					var arr = new string[]{fwversion[1],fwversion[2]};
 					if (String.Join("", arr).CompareTo("0312") < 0)
 					{
-						this.messageBoxHelperCPP.msgBoxShow(this,"WARNING! It is mandatory to save configuration file and upload it to the device after FW update if you are using LCV functionality.", "WARNING", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						messageBoxHelperCPP.msgBoxShow(this,"WARNING! It is mandatory to save configuration file and upload it to the device after FW update if you are using LCV functionality.", "WARNING", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 				}
 				openFileDialog1.Filter = rm.GetString("Firmware")+firmwareFileFilters[VCPLibrary.HardwareVersion.Current.DeviceType];
@@ -1023,7 +1023,7 @@ namespace VCP
 				// After a failure the worker still runs with false, which goes through its
 				// completion path. If the worker is already busy, this call throws again.
 				this.backgroundWorker2.RunWorkerAsync(false);
-				this.messageBoxHelperCPP.msgBoxShow(this,ex.Message,"Exception",MessageBoxButtons.OK,MessageBoxIcon.Hand);
+				messageBoxHelperCPP.msgBoxShow(this,ex.Message,"Exception",MessageBoxButtons.OK,MessageBoxIcon.Hand);
 			}
 		}
 		/// <summary>

@@ -676,7 +676,7 @@ namespace VCP
             {
                 Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(language);
 
-                fmDevice.Comm = port;
+                fmDevice.communication = port;
                 if ((e.Argument == null) || ((bool)e.Argument == false))
                     stm = openFileDialog1.OpenFile();
                 else
@@ -762,7 +762,7 @@ namespace VCP
         {
             FMVersion fmVersion = null;
 
-            fmDevice.Comm = this.port;
+            fmDevice.communication = this.port;
             for (int tryNum = 0; tryNum < 10; tryNum++)
             {
                 try

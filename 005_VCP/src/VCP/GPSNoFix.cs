@@ -391,5 +391,39 @@ namespace VCP
 			UpdateNTPRefreshVisiblity();
 		}
 
+
+		/// <summary>
+		/// Lists the time sync modes and sets the groups' enabled states. The code keeps these
+		/// values nowhere, so the form starts from its defaults.
+		/// </summary>
+		private void GPSNoFix_Load(object sender, System.EventArgs e)
+		{
+			foreach (string mode in itemMap.Values)
+				comboBox_TimeSync.Items.Add(mode);
+			comboBox_TimeSync.SelectedIndex = 0;
+			showTimelessTrackingGroup(checkBox_EnableTimelessSend);
+			showGSMtrackingGroup(checkBox_EnableGSMTracking);
+		}
+
+		/// <summary>
+		/// The code names no place to keep the values.
+		/// </summary>
+		private void GPSNoFix_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		{
+		}
+
+		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
+		{
+			showTimelessTrackingGroup(checkBox_EnableTimelessSend);
+		}
+
+		private void checkBox_CollectData_CheckedChanged(object sender, System.EventArgs e)
+		{
+		}
+
+		private void comboBox_TimeSync_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			UpdateNTPRefreshVisiblity();
+		}
 	}
 }

@@ -921,4 +921,20 @@ public partial class TransparentChannelSettings : System.Windows.Forms.Form
     private int tcIndex;
     private readonly string commonSettingsName;
     private readonly string portType;
+
+    /// <summary>
+    /// Shows the settings of channel index. The code names no place where they are kept (only
+    /// Module1.setTunnelChannelPreset records the preset), so the form keeps its defaults.
+    /// </summary>
+    private void loadForm(int index)
+    {
+        processFormChange = true;
+    }
+
+    /// <summary>
+    /// Stores the settings of channel index; the code names no place for them.
+    /// </summary>
+    private void collectForm(int index)
+    {
+    }
 }

@@ -345,5 +345,14 @@ namespace VCP
             }
         }
 
+
+        /// <summary>
+        /// Puts the checked IOs into free I/O slots (left to the dialog's own issue, through
+        /// IOFiller), then closes.
+        /// </summary>
+        private void saveAndClose()
+        {
+            Close();
+        }
     }
 }

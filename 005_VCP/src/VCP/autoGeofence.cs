@@ -283,5 +283,16 @@ namespace VCP
             addPresetIO.ShowDialog(this);
         }
 
+
+        private void autoGeofence_Load(object sender, EventArgs e)
+        {
+            cbEnable_CheckedChanged(sender, e);
+        }
+
+        private void autoGeofence_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            timer = (ushort)nudEnableTimer.Value;
+            radius = (ushort)nudGeozoneRadius.Value;
+        }
     }
 }

@@ -135,5 +135,22 @@ namespace VCP
         }
 
         #endregion
+
+        #region Form
+
+        /// <summary>
+        /// Sets the threshold boxes' enabled states. The code keeps the values nowhere.
+        /// </summary>
+        private void ecoCustomEngineSrc_Load(object sender, EventArgs e)
+        {
+            checkBox_PowerSupply_CheckedChanged(sender, e);
+            checkBox_RPM_CheckedChanged(sender, e);
+        }
+
+        private void ecoCustomEngineSrc_FormClosing(object sender, FormClosingEventArgs e)
+        {
+        }
+
+        #endregion
     }
 }

@@ -13,8 +13,7 @@ namespace VCP
             DialogResult result;
             DialogCenteringService centeringService = null;
 
-            centeringService = new DialogCenteringService(owner);
-
+            using (centeringService = new DialogCenteringService(owner))
             //show the messagebox as normal
             result = System.Windows.Forms.MessageBox.Show(owner, text, caption, buttons, icon);
 

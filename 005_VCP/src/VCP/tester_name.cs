@@ -205,5 +205,22 @@ namespace VCP
                 this.button1.Enabled = false;
             }
         }
+
+        /// <summary>
+        /// Confirms the name (button1 is enabled from three characters on).
+        /// </summary>
+        private void button1_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
+        private void textBox1_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter && this.button1.Enabled)
+            {
+                this.button1_Click(sender, e);
+            }
+        }
     }
 }
