@@ -1,11 +1,16 @@
-using System;
 using System.Windows.Forms;
-using Communication;
 
 namespace VCP
 {
+    /// <summary>
+    /// Towing detection (Form1's button8). The code names none of its settings, so it shows only
+    /// its title.
+    /// </summary>
     public class TowingDetection : Form
     {
-        public TowingDetection() { }
+        public TowingDetection()
+        {
+            DialogLayout.Empty(this, "Towing detection");
+        }
     }
 }
