@@ -115,6 +115,15 @@ namespace VCP
             if (AppStyleS.AppIcon != null)
                 Icon = AppStyleS.AppIcon;
             checkBox_SIMstatusCheck.Checked = simLockCheck == "sim_check";
+            // Mono's bindings follow "<Name>Changed" events only, so the bound controls re-read
+            // a property when PropertyChanged names it.
+            PropertyChanged += (s, a) =>
+            {
+                foreach (Control c in new Control[] { checkBox_SSL1, checkBox_SSL2, cbClientAuth, radioButton1, radioButton2, tableLayoutPanel_Protocol })
+                    foreach (Binding b in c.DataBindings)
+                        if (b.BindingMemberInfo.BindingMember == a.PropertyName)
+                            b.ReadValue();
+            };
             // Nothing reads the unit's SSL support, so SSL and the protocol choice are offered.
             SSL1Available = SSL2Available = SSLClientAuthAvailable = ProtocolSelectionEnabled = true;
 
@@ -130,6 +139,7 @@ namespace VCP
                 box.SelectedIndexChanged += (s, a) => EngineOptionChanged(box.SelectedItem, sleepBox, custom, Module1.GetProfile(nr), nr);
             }
             checkBox9.CheckedChanged += (s, a) => timetable_ChechedChanged(checkBox9, Module1.GetProfile(1), button16);
+            joinDialogs();
 
             cbDevType.Items.AddRange(HardwareVersion.GetExistingNames());
             cbDevType.SelectedIndex = 0;
