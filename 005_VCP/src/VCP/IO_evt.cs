@@ -16,7 +16,8 @@ namespace VCP
         const int IdColumn = 1, UsedColumn = 3, PriorityColumn = 4, AverageColumn = 5;
 
         readonly CheckBox mcrMode = new CheckBox { Text = "Thailand MCR mode", AutoSize = true };
-        readonly DataGridView grid = new DataGridView { Width = 560, Height = 320, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false };
+        readonly DataGridView grid = new DataGridView { Width = 560, Height = 320, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
 
         public bool thailandMCRmode { get { return mcrMode.Checked; } set { mcrMode.Checked = value; } }
 
@@ -47,19 +48,11 @@ namespace VCP
             FormClosing += (sender, e) => storeSlots();
         }
 
-        /// <summary>
-        /// 40 slots on Eco4, FmBaseFM1 and FmFriends, else 80 (as IOFiller and addPresetIO).
-        /// </summary>
-        static int slotCount()
-        {
-            return HardwareVersion.Current.IsAnyOf(HW.Eco4, HW.FmBaseFM1, HW.FmFriends) ? 40 : 80;
-        }
-
         unsafe void loadSlots()
         {
             IOItem* io = Module1.profile_for_config->io;
 
-            for (int i = 0; i < slotCount(); i++)
+            for (int i = 0; i < Module1.IOSlotCount(); i++)
                 grid.Rows.Add(i + 1, io[i].id, IO_id.GetName(io[i].id), (io[i].mask & 1) != 0, (io[i].mask & 2) != 0, io[i].average);
         }
 
