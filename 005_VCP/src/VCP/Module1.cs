@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.InteropServices;
@@ -41,7 +42,7 @@ namespace VCP
         public const int IOSlots = 80;
 
         private static readonly profile* profiles = allocProfiles();
-        private static readonly int[] tunnelChannelPresets = new int[8];
+        private static readonly Dictionary<int, int> tunnelChannelPresets = new Dictionary<int, int>();
         private static profile* selected = profiles;
         private static int profileNr = 1;
         private static ConfigFile current = new ConfigFile();
