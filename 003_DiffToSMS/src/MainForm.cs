@@ -19,24 +19,14 @@ namespace DiffToSMS
         /// </summary>
         class Options
         {
-            [CommandLine.Option('f', "file", HelpText = "Input (diff) file.", DefaultValue = null)]
+            [CommandLine.Option('f', "file", HelpText = "Input (diff) file.", Default = null)]
             public string InputFile { get; set; }
 
-            [CommandLine.Option('l', "list", HelpText = "Parameter list.", DefaultValue = null)]
+            [CommandLine.Option('l', "list", HelpText = "Parameter list.", Default = null)]
             public string ParamList { get; set; }
 
-            [CommandLine.Option('d', "delete", HelpText = "Delete input file after read.", DefaultValue = false)]
+            [CommandLine.Option('d', "delete", HelpText = "Delete input file after read.", Default = false)]
             public bool Delete { get; set; }
-
-            [CommandLine.ParserState]
-            public CommandLine.IParserState LastParserState { get; set; }
-
-            [CommandLine.HelpOption]
-            public string GetUsage()
-            {
-                return CommandLine.Text.HelpText.AutoBuild(this, (CommandLine.Text.HelpText curr) =>
-                    CommandLine.Text.HelpText.DefaultParsingErrorsHandler(this, curr));
-            }
         }
 
         private Regex fmCfgExt = new Regex("^f(.)4[cd]$");
@@ -252,7 +242,7 @@ namespace DiffToSMS
             Options options = new Options();
             var cmdl = Environment.GetCommandLineArgs();
 
-            if (CommandLine.Parser.Default.ParseArguments(cmdl, options))
+            if (CommandLine.Parser.Default.ParseArguments(() => options, cmdl.Skip(1)).Tag == CommandLine.ParserResultType.Parsed)
             {
                 if (options.ParamList != null)
                     loadParamList(options.ParamList, () => { });
