@@ -63,16 +63,14 @@ namespace DiffToSMS
             return "CFGList1.cfglst";
         }
         /// <summary>
-        /// With loadList set, the list is loaded before the file is parsed, so the messages built
-        /// from this file use that list.
+        /// With loadList set, the list is loaded once the file is parsed, so the messages built
+        /// from this file use that list; the previous file's parameters are dropped first, so the
+        /// list load does not warn about them.
         /// </summary>
         private void loadDiff(string name, bool loadList = false)
         {
             try
             {
-                if (loadList)
-                    loadParamList(getParamListName(name), () => { });
-
                 List<Parameter> prms = null;
                 using (var s = File.OpenRead(name))
                 {
@@ -89,6 +87,8 @@ namespace DiffToSMS
                         throw new ApplicationException("Unsupported file format.");
                     }
                 }
+                if (loadList)
+                    loadParamList(getParamListName(name), () => parameters = null);
 
                 // Runs before the fields are assigned, so if building the messages throws, the
                 // previous file's parameters and name stay current.
@@ -132,7 +132,7 @@ namespace DiffToSMS
                     // Splitting on the separate CR and LF characters with empty entries removed
                     // drops blank lines and the gap inside CRLF.
                     lines = reader.ReadToEnd()
-                    .Split(Environment.NewLine.ToCharArray(),
+                    .Split(new[] { '\r', '\n' },
                         StringSplitOptions.RemoveEmptyEntries);
                 }
             }
@@ -181,6 +181,7 @@ namespace DiffToSMS
                 // headers are measured once rather than on every row.
                 smsTab.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
                 smsTab.Rows.Clear();
+                label_SMSCount.Text = "0";
 
                 foreach (var s in sms.MakeSMS(prms, unsupportedIds, restrictedIds))
                 {
