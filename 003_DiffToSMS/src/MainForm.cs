@@ -19,24 +19,14 @@ namespace DiffToSMS
         /// </summary>
         class Options
         {
-            [CommandLine.Option('f', "file", HelpText = "Input (diff) file.", DefaultValue = null)]
+            [CommandLine.Option('f', "file", HelpText = "Input (diff) file.", Default = null)]
             public string InputFile { get; set; }
 
-            [CommandLine.Option('l', "list", HelpText = "Parameter list.", DefaultValue = null)]
+            [CommandLine.Option('l', "list", HelpText = "Parameter list.", Default = null)]
             public string ParamList { get; set; }
 
-            [CommandLine.Option('d', "delete", HelpText = "Delete input file after read.", DefaultValue = false)]
+            [CommandLine.Option('d', "delete", HelpText = "Delete input file after read.", Default = false)]
             public bool Delete { get; set; }
-
-            [CommandLine.ParserState]
-            public CommandLine.IParserState LastParserState { get; set; }
-
-            [CommandLine.HelpOption]
-            public string GetUsage()
-            {
-                return CommandLine.Text.HelpText.AutoBuild(this, (CommandLine.Text.HelpText curr) =>
-                    CommandLine.Text.HelpText.DefaultParsingErrorsHandler(this, curr));
-            }
         }
 
         private Regex fmCfgExt = new Regex("^f(.)4[cd]$");
@@ -73,16 +63,14 @@ namespace DiffToSMS
             return "CFGList1.cfglst";
         }
         /// <summary>
-        /// With loadList set, the list is loaded before the file is parsed, so the messages built
-        /// from this file use that list.
+        /// With loadList set, the list is loaded once the file is parsed, so the messages built
+        /// from this file use that list; the previous file's parameters are dropped first, so the
+        /// list load does not warn about them.
         /// </summary>
         private void loadDiff(string name, bool loadList = false)
         {
             try
             {
-                if (loadList)
-                    loadParamList(getParamListName(name), () => { });
-
                 List<Parameter> prms = null;
                 using (var s = File.OpenRead(name))
                 {
@@ -99,6 +87,8 @@ namespace DiffToSMS
                         throw new ApplicationException("Unsupported file format.");
                     }
                 }
+                if (loadList)
+                    loadParamList(getParamListName(name), () => parameters = null);
 
                 // Runs before the fields are assigned, so if building the messages throws, the
                 // previous file's parameters and name stay current.
@@ -142,7 +132,7 @@ namespace DiffToSMS
                     // Splitting on the separate CR and LF characters with empty entries removed
                     // drops blank lines and the gap inside CRLF.
                     lines = reader.ReadToEnd()
-                    .Split(Environment.NewLine.ToCharArray(),
+                    .Split(new[] { '\r', '\n' },
                         StringSplitOptions.RemoveEmptyEntries);
                 }
             }
@@ -191,6 +181,7 @@ namespace DiffToSMS
                 // headers are measured once rather than on every row.
                 smsTab.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
                 smsTab.Rows.Clear();
+                label_SMSCount.Text = "0";
 
                 foreach (var s in sms.MakeSMS(prms, unsupportedIds, restrictedIds))
                 {
@@ -252,7 +243,7 @@ namespace DiffToSMS
             Options options = new Options();
             var cmdl = Environment.GetCommandLineArgs();
 
-            if (CommandLine.Parser.Default.ParseArguments(cmdl, options))
+            if (CommandLine.Parser.Default.ParseArguments(() => options, cmdl.Skip(1)).Tag == CommandLine.ParserResultType.Parsed)
             {
                 if (options.ParamList != null)
                     loadParamList(options.ParamList, () => { });
