@@ -345,6 +345,9 @@ namespace VCP
 			progressF.setCaptionText = rm.GetString("UpdatingFirmware");
 			progressF.setCanBeClosed = false;
 			progressF.setCancelAvailable = false;
+			// FWUProgress reports percents.
+			progressF.setProgressStyle = ProgressBarStyle.Continuous;
+			progressF.setPacketCount = 100;
 			// The worker receives fromResources as its argument. The dialog is modal, so showing
 			// it blocks this handler until the worker lets it close.
 			this.backgroundWorker3.RunWorkerAsync(fromResources);
@@ -430,6 +433,9 @@ namespace VCP
 									throw new ApplicationException();
 								
 								ProcessVersion(ver);
+								// A wrong unit type has been reported and the port closed.
+								if(!port.isOpen)
+									return;
 								UpdateSIMStatus();
 								// Must run after UpdateSIMStatus, as the note says. Both share the
 								// port and discard its input buffer, so running them interleaved
@@ -641,8 +647,8 @@ namespace VCP
 			
 			if(status == VCPLibrary.SIMCard.Status.Ready){
 				toolTip.SetToolTip(this.label_SIMStatus,"");
-				// Once the SIM is Ready, clicking the status no longer reruns the check. In the
-				// other branches clickability is left unchanged.
+				// Once the SIM is Ready, clicking the status no longer reruns the check; in the
+				// other states a click reruns it.
 				this.simStatusClickable = false;
 				Color color = Color.LightGreen;
 				label_SIMStatus.BackColor = color;
@@ -650,6 +656,7 @@ namespace VCP
 			else{
 				Color col = Color.Salmon;
 				label_SIMStatus.BackColor = col;
+				this.simStatusClickable = true;
 			}
 		}
 
@@ -682,14 +689,14 @@ namespace VCP
 				if(this.checkBox_SIMstatusCheck.Checked)
 				{
 					if(this.simCard == null)
+					{
 						this.simCard = new SIMCard(this.port,this.rm,imei,this);
+						this.simCard.Completed += this.SIMCardCompletedHandler;
+						this.simCard.UserFeedback += this.SIMCardUserFeedbackHandler;
+					}
 					// Set before ServiceAsync starts, because the completion event dispatches
 					// through this delegate.
 					this.simCompletedHandler = new VoidFunction(this.SIMServiceCompleted);
-					// Handlers are added each time this runs on a reused simCard. Repeated calls
-					// stack duplicate subscriptions, so completion would fire several times.
-					this.simCard.Completed += this.SIMCardCompletedHandler;
-					this.simCard.UserFeedback += this.SIMCardUserFeedbackHandler;
 					this.LockGUIForConfig();
 					this.simStatusClickable = false;
 					this.simCard.ServiceAsync();
@@ -909,7 +916,7 @@ namespace VCP
 						messageBoxHelperCPP.msgBoxShow(this,"WARNING! It is mandatory to save configuration file and upload it to the device after FW update if you are using LCV functionality.", "WARNING", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 				}
-				openFileDialog1.Filter = rm.GetString("Firmware")+firmwareFileFilters[VCPLibrary.HardwareVersion.Current.DeviceType];
+				openFileDialog1.Filter = firmwareFileFilters[VCPLibrary.HardwareVersion.Current.DeviceType];
 				openFileDialog1.FilterIndex = 1;
 				openFileDialog1.RestoreDirectory=true;
 				if(openFileDialog1.ShowDialog() == DialogResult.OK) 

@@ -576,7 +576,7 @@ namespace VCP
             }
             else
             {
-                stm_list = Sys.GetSTMPorts();
+                stm_list = Sys.GetSTMPorts_();
                 res = new Queue<string>();
                 foreach (var port in PortFactory.GetPortList())
                 {
@@ -684,6 +684,7 @@ namespace VCP
                     stm = Assembly.GetExecutingAssembly().GetManifestResourceStream(this.firmwareNames[HardwareVersion.Current.DeviceType]);
                 }
 
+                fmDevice.FWUProgress -= OnFWUProgress;
                 fmDevice.FWUProgress += OnFWUProgress;
 
                 fmDevice.UpdateFirmware(stm);
@@ -703,6 +704,7 @@ namespace VCP
                     if (!checkBox_checkVersion.Checked)
                     {
                         ShowMessageBox(rm.GetString("FUCompletedNoCheck"), rm.GetString("FUCompletedTitle"), MessageBoxIcon.Information);
+                        return;
                     }
 
                     // Then it waits up to 60 s for the port to come back. If it is still missing,

@@ -235,12 +235,15 @@ namespace VCP
             // openConfigToolStripMenuItem
             this.openConfigToolStripMenuItem.Name = "openConfigToolStripMenuItem";
             this.openConfigToolStripMenuItem.Text = "Open configuration...";
+            this.openConfigToolStripMenuItem.Click += new System.EventHandler(this.openConfigToolStripMenuItem_Click);
             // saveConfigToolStripMenuItem
             this.saveConfigToolStripMenuItem.Name = "saveConfigToolStripMenuItem";
             this.saveConfigToolStripMenuItem.Text = "Save configuration...";
+            this.saveConfigToolStripMenuItem.Click += new System.EventHandler(this.saveConfigToolStripMenuItem_Click);
             // saveDiffToolStripMenuItem
             this.saveDiffToolStripMenuItem.Name = "saveDiffToolStripMenuItem";
             this.saveDiffToolStripMenuItem.Text = "Save differences...";
+            this.saveDiffToolStripMenuItem.Click += new System.EventHandler(this.saveDiffToolStripMenuItem_Click);
             // toolStripSeparator1
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             // exit_ToolStripMenuItem
@@ -256,9 +259,11 @@ namespace VCP
             // genSMS_toolStripMenuItem
             this.genSMS_toolStripMenuItem.Name = "genSMS_toolStripMenuItem";
             this.genSMS_toolStripMenuItem.Text = "Generate SMS...";
+            this.genSMS_toolStripMenuItem.Click += new System.EventHandler(this.genSMS_toolStripMenuItem_Click);
             // factoryResetToolStripMenuItem
             this.factoryResetToolStripMenuItem.Name = "factoryResetToolStripMenuItem";
             this.factoryResetToolStripMenuItem.Text = "Factory reset";
+            this.factoryResetToolStripMenuItem.Click += new System.EventHandler(this.factoryResetToolStripMenuItem_Click);
             this.factoryResetToolStripMenuItem.Visible = false;
             // languageToolStripMenuItem
             this.languageToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -451,6 +456,7 @@ namespace VCP
             this.label_SIMStatus.AutoSize = true;
             this.label_SIMStatus.Name = "label_SIMStatus";
             this.label_SIMStatus.Text = "-----------";
+            this.label_SIMStatus.Click += new System.EventHandler(this.label_SIMStatus_Click);
             this.label_SIMStatus.Click += new System.EventHandler(this.label_SIMStatus_Click);
             // checkBox_SIMstatusCheck
             this.checkBox_SIMstatusCheck.AutoSize = true;

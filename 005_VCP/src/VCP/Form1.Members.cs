@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
@@ -166,9 +168,118 @@ namespace VCP
                 Module1.PROFILE_storeReferenceFile();
                 checkForChanges();
                 UpdateStatus(Color.Green, rm.GetString("ConfigurationReceivedSuccessfully"));
+                // Asked for before an automatic firmware update: the configuration read is saved.
+                if (Module1.forceSaveCFGAfterGetCFG)
+                {
+                    Module1.forceSaveCFGAfterGetCFG = false;
+                    saveConfigToolStripMenuItem_Click(this, EventArgs.Empty);
+                }
             }
             else
                 UpdateStatus(Color.Red, rm.GetString("ConfigurationReceivingError"));
+        }
+
+        /// <summary>
+        /// File, Open configuration: a configuration file of the current device type replaces the
+        /// configuration being edited.
+        /// </summary>
+        private void openConfigToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var dialog = new OpenFileDialog { Filter = configFileFilters[HardwareVersion.Current.DeviceType], RestoreDirectory = true })
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    loadConfig(dialog.FileName, dialog.FileName);
+        }
+
+        /// <summary>
+        /// The file's parameters become the configuration and the reference that changes are
+        /// measured against; the title shows name.
+        /// </summary>
+        void loadConfig(string path, string name)
+        {
+            Module1.PROFILE_default();
+            Module1.PROFILE_setConfig(new ConfigFile(File.ReadAllBytes(path).ToList()));
+            configFileName = name;
+            FORMS_reload();
+            Module1.PROFILE_storeReferenceFile();
+            checkForChanges();
+        }
+
+        /// <summary>
+        /// File, Save configuration: the saved file becomes the reference, so the title loses its
+        /// "*".
+        /// </summary>
+        private void saveConfigToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string path = askSavePath(configFileFilters);
+            if (path == null)
+                return;
+            writeConfig(path, Module1.getCurrentConfig());
+            configFileName = path;
+            Module1.PROFILE_storeReferenceFile();
+            checkForChanges();
+        }
+
+        /// <summary>
+        /// File, Save differences: the parameters changed since the reference, as a diff file.
+        /// </summary>
+        private void saveDiffToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string path = askSavePath(diffFileFilters);
+            if (path != null)
+                writeConfig(path, Module1.PROFILE_make_differential());
+        }
+
+        string askSavePath(Dictionary<HW, string> filters)
+        {
+            using (var dialog = new SaveFileDialog { Filter = filters[HardwareVersion.Current.DeviceType], RestoreDirectory = true })
+                return dialog.ShowDialog(this) == DialogResult.OK ? dialog.FileName : null;
+        }
+
+        /// <summary>
+        /// Writes the records that ConfigFile reads (002's FileIO through ConfigAppLayer).
+        /// </summary>
+        static void writeConfig(string path, ConfigFile config)
+        {
+            new ConfigAppLayer { dataLink = new FileIO(path) }.SetConfig(config.Raw);
+        }
+
+        /// <summary>
+        /// Tools, Factory reset (shown by Alt+Ctrl+Shift+R): the default configuration of the
+        /// unit's type (defaultConfigNames, in the program's folder) replaces the one being edited
+        /// and is sent to the unit.
+        /// </summary>
+        private void factoryResetToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string name;
+            defaultConfigNames.TryGetValue(HardwareVersion.Current.DeviceType, out name);
+            string path = Path.Combine(currentProgramsStartPath, name ?? "");
+            if (name == null || !File.Exists(path))
+            {
+                messageBoxHelperCPP.msgBoxShow(this, "Default configuration not found: " + path, rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            loadConfig(path, "");
+            bSendCFG_Click(sender, e);
+        }
+
+        /// <summary>
+        /// Tools, Generate SMS: the differences, written as Save differences writes them to a
+        /// temporary file, go to DiffToSMS (beside VCP.exe) with its parameter list; it deletes the
+        /// file after reading it.
+        /// </summary>
+        private void genSMS_toolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string diff = Path.GetTempFileName();
+            writeConfig(diff, Module1.PROFILE_make_differential());
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DiffToSMS.exe");
+            var start = new ProcessStartInfo(exe, "-f \"" + diff + "\" -l CFGList1.cfglst -d") { UseShellExecute = false };
+            // Outside Windows the program runs through mono.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                start.Arguments = "\"" + exe + "\" " + start.Arguments;
+                start.FileName = "mono";
+            }
+            Process.Start(start);
         }
 
         /// <summary>
