@@ -31,37 +31,37 @@ public partial class Acc : Form
 		}
 
 		/// <summary>
-		/// The five numeric fields fill consecutive 4-byte int slots at offsets 228, 232, 236, 240
-		/// and 244: X, Y, Z deltas, then start and stop timeouts.
+		/// The five numeric fields fill consecutive 4-byte unsigned slots (the boxes reach 4000000000)
+		/// at offsets 228, 232, 236, 240 and 244: X, Y, Z deltas, then start and stop timeouts.
 		/// </summary>
 		private unsafe void numericUpDown1_ValueChanged(object sender, EventArgs e)
 		{
 			decimal value = this.numericUpDown1.Value;
-			*(int*)((byte*)Module1.profile_for_config + 228) = decimal.ToByte(value);
+			*(uint*)((byte*)Module1.profile_for_config + 228) = decimal.ToUInt32(value);
 		}
 
 		private unsafe void numericUpDown2_ValueChanged(object sender, EventArgs e)
 		{
 			decimal value = this.numericUpDown2.Value;
-			*(int*)((byte*)Module1.profile_for_config + 232) = decimal.ToByte(value);
+			*(uint*)((byte*)Module1.profile_for_config + 232) = decimal.ToUInt32(value);
 		}
 
 		private unsafe void numericUpDown3_ValueChanged(object sender, EventArgs e)
 		{
 			decimal value = this.numericUpDown3.Value;
-			*(int*)((byte*)Module1.profile_for_config + 236) = decimal.ToByte(value);
+			*(uint*)((byte*)Module1.profile_for_config + 236) = decimal.ToUInt32(value);
 		}
 
 		private unsafe void numericUpDown4_ValueChanged(object sender, EventArgs e)
 		{
 			decimal value = this.numericUpDown4.Value;
-			*(int*)((byte*)Module1.profile_for_config + 240) = decimal.ToByte(value);
+			*(uint*)((byte*)Module1.profile_for_config + 240) = decimal.ToUInt32(value);
 		}
 
 		private unsafe void numericUpDown5_ValueChanged(object sender, EventArgs e)
 		{
 			decimal value = this.numericUpDown5.Value;
-			*(int*)((byte*)Module1.profile_for_config + 244) = decimal.ToByte(value);
+			*(uint*)((byte*)Module1.profile_for_config + 244) = decimal.ToUInt32(value);
 		}
 
 		/// <summary>

@@ -393,20 +393,23 @@ namespace VCP
 
 
 		/// <summary>
-		/// Lists the time sync modes and sets the groups' enabled states. The code keeps these
-		/// values nowhere, so the form starts from its defaults.
+		/// Lists the time sync modes, shows GSM tracking as Module1.eo keeps it (set while the box
+		/// is checked, so no warning again) and sets the groups' enabled states. The code keeps
+		/// the other values nowhere, so they start from their defaults.
 		/// </summary>
 		private void GPSNoFix_Load(object sender, System.EventArgs e)
 		{
 			foreach (string mode in itemMap.Values)
 				comboBox_TimeSync.Items.Add(mode);
 			comboBox_TimeSync.SelectedIndex = 0;
+			checkBox_EnableGSMTracking.Checked = Module1.eo;
 			showTimelessTrackingGroup(checkBox_EnableTimelessSend);
 			showGSMtrackingGroup(checkBox_EnableGSMTracking);
 		}
 
 		/// <summary>
-		/// The code names no place to keep the values.
+		/// Module1.eo already follows the GSM tracking box; the code names no place for the other
+		/// values.
 		/// </summary>
 		private void GPSNoFix_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
@@ -417,8 +420,12 @@ namespace VCP
 			showTimelessTrackingGroup(checkBox_EnableTimelessSend);
 		}
 
+		/// <summary>
+		/// The red note (label1) warns while data is collected without a fix.
+		/// </summary>
 		private void checkBox_CollectData_CheckedChanged(object sender, System.EventArgs e)
 		{
+			label1.Visible = checkBox_CollectData.Checked;
 		}
 
 		private void comboBox_TimeSync_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using VCPLibrary;
+using Trigger = VCPLibrary.autoIOfill.eTrigger;
 
 namespace VCP
 {

@@ -380,8 +380,9 @@ namespace VCP
             comboBox_make.Items.AddRange(file.Manufacturers);
             // Setting the index starts a cascade. The make handler fills models, the model handler
             // fills years, and the year handler fills the group and protocol. The lists are
-            // sorted, so index 0 is the first entry in sort order.
-            comboBox_make.SelectedIndex = 0;
+            // sorted, so index 0 is the first entry in sort order. An empty list selects nothing.
+            if (comboBox_make.Items.Count > 0)
+                comboBox_make.SelectedIndex = 0;
             
         }
 

@@ -35,7 +35,7 @@ namespace VCP
     /// from the unit or a file with the reference copy that changes are measured against. No
     /// profile field is tied to a parameter id, so the parameters pass through unchanged.
     /// </summary>
-    static unsafe class Module1
+    static unsafe partial class Module1
     {
         public const int ProfileCount = 4;
         /// <summary>Slots per profile; Eco4, FmBaseFM1 and FmFriends use the first 40.</summary>

@@ -823,9 +823,10 @@ public partial class TransparentChannelSettings : System.Windows.Forms.Form
         System.Object sender, System.EventArgs e)
     {
         // Applies the chosen preset for this channel index, then reloads the form so the controls
-        // show its values.
+        // show its values; not when formChanged clears the preset after an edit.
         Module1.setTunnelChannelPreset(comboBox_device.SelectedIndex, tcIndex);
-        loadForm(tcIndex);
+        if (allowFormReload)
+            loadForm(tcIndex);
     }
 
     private void comboBox_baudrate_SelectedIndexChanged(
@@ -923,18 +924,54 @@ public partial class TransparentChannelSettings : System.Windows.Forms.Form
     private readonly string portType;
 
     /// <summary>
-    /// Shows the settings of channel index. The code names no place where they are kept (only
-    /// Module1.setTunnelChannelPreset records the preset), so the form keeps its defaults.
+    /// Shows the settings kept for channel index in Module1.tunnelChannels (zeroed for a channel
+    /// not yet edited). Byte boxes are filled without moving the focus.
     /// </summary>
-    private void loadForm(int index)
+    private unsafe void loadForm(int index)
     {
+        tunnelChannel tc;
+        bool textChanges = processTextChanges;
+        processFormChange = false;
+        Module1.tunnelChannels.TryGetValue(index, out tc);
+        comboBox_baudrate.SelectedIndex = tc.baudrate;
+        comboBox_dataBits.SelectedIndex = tc.dataBits;
+        comboBox_parity.SelectedIndex = tc.parity;
+        comboBox_stopBits.SelectedIndex = tc.stopBits;
+        comboBox_bufferSize.SelectedIndex = tc.bufferSize;
+        checkBox_enableBuffering.Checked = tc.buffering;
+        radioButton_oldestFirst.Checked = tc.oldestFirst;
+        radioButton_newestFirst.Checked = tc.newestFirst;
+        checkBox_sendRecords.Checked = tc.sendRecords;
+        checkBox_NMEA.Checked = tc.sendNMEA;
+        checkBox_IMEI.Checked = tc.sendIMEI;
+        checkBox_removeIdentification.Checked = tc.removeIdentification;
+        numericUpDown_timeout.Value = tc.timeout;
+        numericUpDown_beginLength.Value = tc.beginLength;
+        numericUpDown_endLength.Value = tc.endLength;
+        processTextChanges = false;
+        fillByteArray(tc.begin, startBytes);
+        fillByteArray(tc.end, endBytes);
+        processTextChanges = textChanges;
         processFormChange = true;
     }
 
     /// <summary>
-    /// Stores the settings of channel index; the code names no place for them.
+    /// Keeps the settings the form shows for channel index in Module1.tunnelChannels.
     /// </summary>
-    private void collectForm(int index)
+    private unsafe void collectForm(int index)
     {
+        tunnelChannel tc = new tunnelChannel
+        {
+            baudrate = comboBox_baudrate.SelectedIndex, dataBits = comboBox_dataBits.SelectedIndex,
+            parity = comboBox_parity.SelectedIndex, stopBits = comboBox_stopBits.SelectedIndex,
+            bufferSize = comboBox_bufferSize.SelectedIndex, buffering = checkBox_enableBuffering.Checked,
+            oldestFirst = radioButton_oldestFirst.Checked, newestFirst = radioButton_newestFirst.Checked,
+            sendRecords = checkBox_sendRecords.Checked, sendNMEA = checkBox_NMEA.Checked, sendIMEI = checkBox_IMEI.Checked,
+            removeIdentification = checkBox_removeIdentification.Checked, timeout = (int)numericUpDown_timeout.Value,
+            beginLength = (int)numericUpDown_beginLength.Value, endLength = (int)numericUpDown_endLength.Value,
+        };
+        collectByteArray(tc.begin, startBytes);
+        collectByteArray(tc.end, endBytes);
+        Module1.tunnelChannels[index] = tc;
     }
 }

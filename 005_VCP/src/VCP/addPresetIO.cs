@@ -244,7 +244,6 @@ namespace VCP
             // add, so the form closes.
             if (freeSlots.Count >= req_free_slots_count)
             {
-                checkedListBox1.Width = -1;
                 if (checkedListBox1.Items.Count == 0)
                 {
                     Close();
@@ -347,11 +346,34 @@ namespace VCP
 
 
         /// <summary>
-        /// Puts the checked IOs into free I/O slots (left to the dialog's own issue, through
-        /// IOFiller), then closes.
+        /// Puts each checked IO into a slot of freeSlots through IOFiller (used, on change, normal
+        /// priority, no averaging), then closes. An id already in a slot keeps that slot; the
+        /// others take unused slots first.
         /// </summary>
-        private void saveAndClose()
+        private unsafe void saveAndClose()
         {
+            IOItem* io = Module1.profile_for_config->io;
+            IOFiller filler = new IOFiller(Module1.profile_for_config, 0);
+            ArrayList slots = (ArrayList)freeSlots.Clone();
+            int item = 0;
+            foreach (autoIOfill.autoIOparamSet set in paramSetLocal)
+            {
+                // Only named IOs are listed (see addPresetIO_Load), in paramSetLocal's order.
+                if (IO_id.GetName(set.ioId) == null || !checkedListBox1.GetItemChecked(item++))
+                    continue;
+                int slot = -1, best = -1;
+                foreach (int s in slots)
+                {
+                    int score = (io[s].mask & 1) == 0 ? 1 : io[s].id == set.ioId ? 2 : 0;
+                    if (score > best)
+                    {
+                        slot = s;
+                        best = score;
+                    }
+                }
+                slots.Remove(slot);
+                filler.AddIO(slot, (ushort)set.ioId, autoIOfill.eTrigger.Change, false, 0);
+            }
             Close();
         }
     }

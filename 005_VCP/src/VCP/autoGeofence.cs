@@ -200,7 +200,7 @@ namespace VCP
             this.lNote.Name = "lNote";
             this.lNote.Size = new System.Drawing.Size(35, 13);
             this.lNote.TabIndex = 8;
-            this.lNote.Text = "label5";
+            this.lNote.Text = "Geozone IO elements must be enabled";
             // 
             // cbEnable
             // 
