@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using VCPLibrary;
+// The IO event trigger, ORed into the slot mask beside the used and priority bits.
 using Trigger = VCPLibrary.autoIOfill.eTrigger;
 
 namespace VCP
