@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.InteropServices;
@@ -34,14 +35,14 @@ namespace VCP
     /// from the unit or a file with the reference copy that changes are measured against. No
     /// profile field is tied to a parameter id, so the parameters pass through unchanged.
     /// </summary>
-    static unsafe class Module1
+    static unsafe partial class Module1
     {
         public const int ProfileCount = 4;
         /// <summary>Slots per profile; Eco4, FmBaseFM1 and FmFriends use the first 40.</summary>
         public const int IOSlots = 80;
 
         private static readonly profile* profiles = allocProfiles();
-        private static readonly int[] tunnelChannelPresets = new int[8];
+        private static readonly Dictionary<int, int> tunnelChannelPresets = new Dictionary<int, int>();
         private static profile* selected = profiles;
         private static int profileNr = 1;
         private static ConfigFile current = new ConfigFile();
