@@ -107,16 +107,20 @@ public class VCPDialogTests
     }
 
     [Fact]
-    public void PasswordPrompt_HandsTheTypedPasswordToTheUnit()
+    public unsafe void CustomIgnitionButton_EditsItsProfileAndRebuildsItsSleepList()
     {
-        using (var unit = new UnitStandIn("--password", "pw"))
-        using (var line = PortFactory.ConnectToPort(unit.PortName))
         using (var form = new Form1())
         {
             form.Show();
-            WhenShown<psw_check>(d => d.maskedTextBox1.Text = "pw");
-            new ConfigHelper(line, form).ReadConfig();
-            Assert.Contains("#cfg_get@", string.Join(" ", unit.State()["command"]));
+            Module1.PROFILE_default();
+            ((TabControl)Field("tabControl1").GetValue(form)).SelectedIndex = 1;
+            var engine = (ComboBox)Field("comboBox6").GetValue(form);
+            engine.SelectedItem = "Custom ignition";
+            WhenShown<CustomIgnition>(d => All(d).OfType<CheckBox>().Single(c => c.Name == "checkBox_GPSSpeed").Checked = true);
+            ((Button)Field("button_CustomIgnition2").GetValue(form)).PerformClick();
+            Assert.Equal(256, *(short*)((byte*)Module1.GetProfile(2) + 2012) & 256);
+            Assert.Equal(0, *(short*)((byte*)Module1.GetProfile(1) + 2012));
+            Assert.DoesNotContain("Deep sleep", ((ComboBox)Field("comboBox9").GetValue(form)).Items.Cast<string>());
         }
     }
 
