@@ -1,7 +1,8 @@
 // Opens one dialog of VCPLibrary, created as VCP creates it, with a small string table in place
 // of VCP's Messages.resx:  mono Example.exe <dialog> [port]
 // The port (e.g. /dev/ttyACM0) is the unit's: fSetVirtualOdometer opens it by name, SSLSettings talks
-// over it when it is given.
+// over it when it is given, SIMCard runs the SIM check on it. CanPanel and CustomCheckedListBox are
+// controls and get a plain window.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,6 +20,45 @@ static class Program
     static List<IntPtr> slots(int count, int size)
     {
         return Enumerable.Range(0, count).Select(i => Marshal.AllocHGlobal(size)).Select(p => { Marshal.Copy(new byte[size], 0, p, size); return p; }).ToList();
+    }
+
+    static Form host(Control control)
+    {
+        var form = new Form { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Text = control.GetType().Name };
+        form.Controls.Add(control);
+        return form;
+    }
+
+    /// <summary>
+    /// The inputs camera events can watch, every other one marked invalid (red).
+    /// </summary>
+    static CustomCheckedListBox checkList()
+    {
+        var ios = CameraEvents.getIOlist(CameraEvents.eIOlist.PS_STATUS)
+            .Select((io, i) => new CameraEvents.IOparamSet(io.ioId, io.ioEventOn, i % 2 == 0)).ToList();
+        var list = new CustomCheckedListBox { Size = new System.Drawing.Size(200, 300) };
+        list.Items.AddRange(ios.Select(io => (object)("IO " + io.ioId)).ToArray());
+        list.SetParamList(ios);
+        return list;
+    }
+
+    /// <summary>
+    /// Runs the SIM check on the unit at port, as VCP does at connect; simrent.ini is read from
+    /// the working folder.
+    /// </summary>
+    static Form simCard(ResourceManager rm, string port)
+    {
+        var status = new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
+        var form = new Form { Text = "SIM card", ClientSize = new System.Drawing.Size(300, 80) };
+        form.Controls.Add(status);
+        form.Shown += (s, e) =>
+        {
+            var sim = new SIMCard(PortFactory.ConnectToPort(port), rm, "350000000000001", form);
+            sim.UserFeedback += (o, f) => form.BeginInvoke((Action)(() => status.Text = f.Message));
+            sim.Completed += (o, f) => status.Text = "SIM: " + sim.SIMStatus;
+            sim.ServiceAsync();
+        };
+        return form;
     }
 
     [STAThread]
@@ -42,9 +82,13 @@ static class Program
             case "DoutActivation": var dout = new DoutActivation(); dout.SetOutputChannels(new[] { "DOUT1", "DOUT2" }); dialog = dout; break;
             case "ThailandMCR_Setup": var mcr = new ThailandMCR_Setup(); slots(4, 8).ForEach(mcr.AddItemToValid); slots(4, 8).ForEach(mcr.AddItemToAuth); dialog = mcr; break;
             case "PinPukRequest": dialog = new PinPukRequest(rm, PinPukRequest.Mode.PukRequest, 10) { Text = rm.GetString("EnterPUK") }; break;
+            case "CanPanel": dialog = host(new CanPanel { DeviceType = HW.Tco4HCV, CANChannelNames = new[] { "CAN1", "CAN2" } }); break;
+            case "CustomCheckedListBox": dialog = host(checkList()); break;
+            case "SIMCard": dialog = simCard(rm, port); break;
             default:
                 Console.Error.WriteLine("usage: Example.exe <progressForm|SSLSettings|AuthorizedIds|BluetoothAccessories|ChoiceDialog|CustomSleep|"
-                    + "LEDdisplayConfig|PowerVoltageCustomize|fLCVLockUnlock|fSetVirtualOdometer|DoutActivation|ThailandMCR_Setup|PinPukRequest> [port]");
+                    + "LEDdisplayConfig|PowerVoltageCustomize|fLCVLockUnlock|fSetVirtualOdometer|DoutActivation|ThailandMCR_Setup|PinPukRequest|"
+                    + "CanPanel|CustomCheckedListBox|SIMCard> [port]");
                 return;
         }
         Application.Run(dialog);

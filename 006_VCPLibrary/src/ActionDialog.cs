@@ -52,6 +52,15 @@ namespace VCPLibrary
             StartPosition = FormStartPosition.CenterParent;
         }
 
+        /// <summary>
+        /// Ends ShowDialog by setting DialogResult, which closes a modal dialog without disposing
+        /// it. Mono's Form.Hide ends ShowDialog too but leaves the owner disabled.
+        /// </summary>
+        public new void Hide()
+        {
+            DialogResult = DialogResult.Cancel;
+        }
+
         private void button_Cancel_Click(object sender, EventArgs e)
         {
             IsCancelled = true;

@@ -119,7 +119,7 @@ namespace VCPLibrary
             this.Icon = AppStyleS.AppIcon;
             label_Warning.Text = "For Wireless registration please use [a-z A-Z 0-9] only!";
             ((DataGridViewTextBoxColumn)grid.Columns[0]).MaxInputLength = itemSize * 2;
-            ((DataGridViewTextBoxColumn)grid.Columns[1]).MaxInputLength = (int)Math.Ceiling(Math.Log(Math.Pow(256.0, itemSize)));
+            ((DataGridViewTextBoxColumn)grid.Columns[1]).MaxInputLength = (int)Math.Ceiling(Math.Log10(Math.Pow(256.0, itemSize)));
             ((DataGridViewTextBoxColumn)grid.Columns[2]).MaxInputLength = itemSize;
 
             var a_valid = !HardwareVersion.Current.IsEco();

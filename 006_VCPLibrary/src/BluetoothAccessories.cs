@@ -38,7 +38,7 @@ namespace VCPLibrary
             // Records whose ID reads back empty are skipped, which keeps the slots filled by
             // emptySlots out of the list.
             foreach (var itemArray in itemPtrs.Select(ptr => bytesFromPtr(ptr, itemSize))
-                .Where(arr => arr[8] < accessories.Count || arr[8] == 255)
+                .Where(arr => accessories.ContainsKey(arr[8]))
                 .Select(itemFromRawBytes)
                 .Where(it => it[0] != String.Empty))
             {

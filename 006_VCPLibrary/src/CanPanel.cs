@@ -203,7 +203,7 @@ namespace VCPLibrary
 				{
 					cbxLCVMajor.SelectedIndex = 0;
 				}
-				lcv.SetCANManufacturer(lcv.Manufacturers.FirstOrDefault());
+				lcv.SetCANManufacturer(cbxLCVMajor.Text);
 				cbxLCVMajor.Visible = true;
 				cbxLCVMinor.Visible = true;
 				btLCVSelect.Visible = true;

@@ -478,6 +478,7 @@ namespace VCPLibrary
                 // Clamp to 1..250 km/h, then keep the activation speed no higher than the new
                 // limit.
                 nbSpeedLimit.Value = (v < nbSpeedLimit.Minimum) ? (nbSpeedLimit.Minimum) : ((v > nbSpeedLimit.Maximum) ? (nbSpeedLimit.Maximum) : v);
+                v = nbSpeedLimit.Value;
                 if (nbActivationSpeed.Value > v)
                 {
                     nbActivationSpeed.Value = v;
@@ -955,7 +956,9 @@ namespace VCPLibrary
             // 
             // groupBox5
             // 
-            this.groupBox5.AutoSize = true;
+            // The five group boxes keep their designed size: Mono sizes an AutoSize GroupBox from
+            // its Dock=Fill table, so each layout pass made it taller.
+            this.groupBox5.AutoSize = false;
             this.groupBox5.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.groupBox5.Controls.Add(this.tRollover);
             this.groupBox5.Controls.Add(this.cbRollover);
@@ -1096,7 +1099,7 @@ namespace VCPLibrary
             // 
             // groupBox1
             // 
-            this.groupBox1.AutoSize = true;
+            this.groupBox1.AutoSize = false;
             this.groupBox1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.groupBox1.Controls.Add(this.tSpeed);
             this.groupBox1.Controls.Add(this.cbSpeed);
@@ -1312,7 +1315,7 @@ namespace VCPLibrary
             // 
             // groupBox2
             // 
-            this.groupBox2.AutoSize = true;
+            this.groupBox2.AutoSize = false;
             this.groupBox2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.groupBox2.Controls.Add(this.tAIN);
             this.groupBox2.Controls.Add(this.cbAin);
@@ -1547,7 +1550,7 @@ namespace VCPLibrary
             // 
             // groupBox4
             // 
-            this.groupBox4.AutoSize = true;
+            this.groupBox4.AutoSize = false;
             this.groupBox4.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.groupBox4.Controls.Add(this.tGSM);
             this.groupBox4.Controls.Add(this.cbGSM);
@@ -1763,7 +1766,7 @@ namespace VCPLibrary
             // 
             // groupBox3
             // 
-            this.groupBox3.AutoSize = true;
+            this.groupBox3.AutoSize = false;
             this.groupBox3.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.groupBox3.Controls.Add(this.tDIN);
             this.groupBox3.Controls.Add(this.cbDin);

@@ -56,6 +56,9 @@ namespace VCPLibrary
                 cbSpeedSource.Items.Remove( rmLocal.GetString("CAN") );
             if( !obdConfigured )
                 cbSpeedSource.Items.Remove( rmLocal.GetString("OBD") );
+            // A source removed while selected leaves no selection; Automatic takes its place.
+            if( cbSpeedSource.SelectedIndex < 0 )
+                cbSpeedSource.SelectedIndex = 0;
         }
 
         /// <summary>

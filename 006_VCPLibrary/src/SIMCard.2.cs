@@ -209,10 +209,13 @@ namespace VCPLibrary
 			if (!ok)
 				return false;
 
-			// Waits up to 120 seconds (120 * 1000 ms). A timeout returns false while ret may still
-			// be written by a late callback.
+			// Waits up to 120 seconds (120 * 1000 ms). A timeout drops the reply handler, so a late
+			// reply cannot end the next command's wait.
 			if (!waitHandle.WaitOne(120 * 1000))
+			{
+				command.Cancel();
 				return false;
+			}
 
 			return ret;
 		}
