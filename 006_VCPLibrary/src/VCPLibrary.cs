@@ -179,6 +179,8 @@ namespace VCPLibrary {
             if (!OpenPort())
             {
                 messageBoxHelper.msgBoxShow( this , "Port open failed!"   ,"Error!" , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
+                // Mono ends ShowDialog on Close only when the form is enabled again.
+                Enabled = true;
                 Close();
                 return;
             }
@@ -201,6 +203,7 @@ namespace VCPLibrary {
                 if (!ret.StartsWith(exp)) messageBoxHelper.msgBoxShow( this , "Odometer set FAILED!"   ,"Error!" , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
                 else messageBoxHelper.msgBoxShow( this , "Odometer set OK!"   ,"Info" , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 ClosePort();
+                Enabled = true;
                 Close();
             }
             catch (Exception)
@@ -208,6 +211,7 @@ namespace VCPLibrary {
 
                 messageBoxHelper.msgBoxShow( this , "Odometer set FAILED!"   ,"Error!" , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
                 ClosePort();
+                Enabled = true;
                 Close();
             }
 		}
