@@ -279,6 +279,7 @@ public class VCPLibraryDialogTests
     [Fact]
     public void CustomSleep_WritesTheChosenModesBack()
     {
+        HardwareVersion.Current.DeviceType = HW.Unknown; // other tests leave their unit type behind
         using (var sleep = new CustomSleep(new Keys()) { CanSleepGNSS = true })
         {
             sleep.CFGword[0] = 2;
