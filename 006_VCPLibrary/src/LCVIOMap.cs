@@ -38,6 +38,14 @@ namespace VCPLibrary
         }
 
         /// <summary>
+        /// Every IO id of every key and channel.
+        /// </summary>
+        public IEnumerable<int> AllIOs
+        {
+            get { return map.Values.SelectMany(channels => channels.Values).SelectMany(ids => ids); }
+        }
+
+        /// <summary>
         /// The channel numbers of the key in ascending order; none for an unknown key.
         /// </summary>
         public int[] GetChannelsAvailable(string key)

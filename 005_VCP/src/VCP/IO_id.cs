@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Resources;
 using VCPLibrary;
 
@@ -30,9 +28,7 @@ namespace VCP
         {
             try
             {
-                using (var reader = new StreamReader(typeof(LCVIOMap).Assembly.GetManifestResourceStream("VCPLibrary.LCVIOMap.txt")))
-                    return new SortedSet<int>(reader.ReadToEnd().Split('\n').Select(line => line.Split(';')).Where(f => f.Length >= 3 && f[1].Trim().All(char.IsDigit))
-                        .SelectMany(f => f[2].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)).Select(int.Parse));
+                return new SortedSet<int>(LCVIOMap.Load().AllIOs);
             }
             catch (Exception)
             {
