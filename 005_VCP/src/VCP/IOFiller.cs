@@ -26,13 +26,7 @@ namespace VCP
 
 		public unsafe void AddIO(ushort id, Trigger trigger, bool highPriority, int average)
 		{
-			// 40 slots on Eco4, FmBaseFM1 and FmFriends; 80 otherwise.
-			int num = (int)(HardwareVersion.Current.IsAnyOf(new HW[]
-			{
-				HW.Eco4,
-				HW.FmBaseFM1,
-				HW.FmFriends
-			}) ? 40 : 80);
+			int num = Module1.IOSlotCount();
 			// Entries at or past the limit are dropped silently, and index does not advance.
 			bool flag = index >= num;
 			if (!flag)
