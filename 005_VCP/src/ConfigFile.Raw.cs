@@ -29,11 +29,19 @@ internal partial class ConfigFile
 	}
 
 	/// <summary>
+	/// The groups each id belongs to, built from idGroups on first use (Form1 asks for the
+	/// differences on every click and key press).
+	/// </summary>
+	private static ILookup<int, IdGroup> groupsOfId;
+
+	/// <summary>
 	/// The parameters whose value is new or differs from the reference; a changed id brings the
 	/// other ids of its groups along, since related ids are set together.
 	/// </summary>
 	public ConfigFile Differential(ConfigFile reference)
 	{
+		if (groupsOfId == null)
+			groupsOfId = idGroups.SelectMany(g => g.Ids, (g, id) => new { id, g }).ToLookup(x => x.id, x => x.g);
 		var diff = new ConfigFile();
 		foreach (int id in elements.Keys)
 		{
@@ -41,7 +49,7 @@ internal partial class ConfigFile
 			if (old != null && old.SequenceEqual(elements[id]))
 				continue;
 			diff.SetElement(id, elements[id]);
-			foreach (IdGroup group in idGroups.Where(g => g.Contains(id)))
+			foreach (IdGroup group in groupsOfId[id])
 				foreach (int member in group.Ids.Where(elements.ContainsKey))
 					diff.SetElement(member, elements[member]);
 		}
@@ -61,11 +69,6 @@ internal partial class ConfigFile
 		}
 
 		public IEnumerable<int> Ids { get { return ids; } }
-
-		public bool Contains(int id)
-		{
-			return ids.Contains(id);
-		}
 
 		public class IdGroupEd
 		{
