@@ -164,9 +164,9 @@ namespace VCP
             }
             else if (e.Result is bool && (bool)e.Result)
             {
-                FORMS_reload();
+                // The reference first, so FORMS_reload's check for changes measures against it.
                 Module1.PROFILE_storeReferenceFile();
-                checkForChanges();
+                FORMS_reload();
                 UpdateStatus(Color.Green, rm.GetString("ConfigurationReceivedSuccessfully"));
                 // Asked for before an automatic firmware update: the configuration read is saved.
                 if (Module1.forceSaveCFGAfterGetCFG)
@@ -199,9 +199,9 @@ namespace VCP
             Module1.PROFILE_default();
             Module1.PROFILE_setConfig(new ConfigFile(File.ReadAllBytes(path).ToList()));
             configFileName = name;
-            FORMS_reload();
+            // The reference first, so FORMS_reload's check for changes measures against it.
             Module1.PROFILE_storeReferenceFile();
-            checkForChanges();
+            FORMS_reload();
         }
 
         /// <summary>
