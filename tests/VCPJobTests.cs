@@ -14,7 +14,8 @@ using BindingFlags = System.Reflection.BindingFlags;
 /// <summary>
 /// VCP's unit jobs, each through Form1's own handlers and workers against the unit's stand-in.
 /// Message boxes are closed (and kept as "caption: text"), the password prompt and file dialogs
-/// answered, whenever the UI thread is idle inside a handler's modal loop.
+/// answered, whenever the UI thread is idle inside a handler's modal loop. A file dialog is answered
+/// once; one that stays open after Save/Open is cancelled and kept as "title: stayed open".
 /// </summary>
 [Collection("WorkingFolder")]
 public class VCPJobTests : IDisposable
@@ -25,7 +26,9 @@ public class VCPJobTests : IDisposable
     readonly SynchronizationContext context = SynchronizationContext.Current;
     readonly Form1 form;
     readonly List<string> boxes = new List<string>();
+    readonly HashSet<Form> answered = new HashSet<Form>();
     string password, file;
+    bool clicking;
 
     public VCPJobTests()
     {
@@ -33,6 +36,9 @@ public class VCPJobTests : IDisposable
         Directory.SetCurrentDirectory(dir);
         // Workers report back to the UI thread, as under Application.Run.
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        // Mono's file dialogs open in the folder they last used (~/.mono/mwf_config); an earlier test's,
+        // deleted, makes them show Desktop, whose missing folder refuses every name. They open here.
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", dir });
         form = new Form1();
         form.Show();
         Application.Idle += answer;
@@ -60,10 +66,20 @@ public class VCPJobTests : IDisposable
                 prompt.maskedTextBox1.Text = password;
                 prompt.DialogResult = DialogResult.OK;
             }
-            else if (Get(f, "owner") is FileDialog dialog)
+            else if (Get(f, "owner") is FileDialog dialog && !clicking && answered.Add(f))
             {
+                f.FormClosed += (s, a) => answered.Remove(f);
+                // The click ends the dialog at once, unless Mono refuses the name (its message box is closed above).
+                f.DialogResult = DialogResult.None;
+                clicking = true;
                 ((ComboBox)Get(dialog, "fileNameComboBox")).Text = file;
                 ((Button)Get(dialog, "openSaveButton")).PerformClick();
+                clicking = false;
+                if (f.DialogResult == DialogResult.None)
+                {
+                    boxes.Add(f.Text + ": stayed open");
+                    ((Button)Get(dialog, "cancelButton")).PerformClick();
+                }
             }
     }
 
@@ -240,6 +256,7 @@ public class VCPJobTests : IDisposable
 
         file = Path.Combine(dir, "changes.fe4d");
         Click("saveDiffToolStripMenuItem_Click");
+        Assert.Empty(boxes);
         Assert.Equal(new[] { 900, 20000 }, new ConfigFile(File.ReadAllBytes(file).ToList()).GetParamIds());
 
         file = Path.Combine(dir, "unit.fe4c");
