@@ -36,9 +36,7 @@ public class VCPJobTests : IDisposable
         Directory.SetCurrentDirectory(dir);
         // Workers report back to the UI thread, as under Application.Run.
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        // Mono's file dialogs open in the folder they last used (~/.mono/mwf_config); an earlier test's,
-        // deleted, makes them show Desktop, whose missing folder refuses every name. They open here.
-        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", dir });
+        FileDialogs.OpenIn(dir);
         form = new Form1();
         form.Show();
         Application.Idle += answer;

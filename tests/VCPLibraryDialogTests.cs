@@ -25,6 +25,8 @@ public class WindowsCollection { }
 [Collection("Windows")]
 public class VCPLibraryDialogTests
 {
+    public VCPLibraryDialogTests() { FileDialogs.OpenIn(Path.GetTempPath()); }
+
     /// <summary>
     /// The caller's string table: every key reads as itself.
     /// </summary>
