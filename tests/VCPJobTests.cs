@@ -28,7 +28,6 @@ public class VCPJobTests : IDisposable
     readonly List<string> boxes = new List<string>();
     readonly HashSet<Form> answered = new HashSet<Form>();
     string password, file;
-    bool clicking;
 
     public VCPJobTests()
     {
@@ -64,15 +63,14 @@ public class VCPJobTests : IDisposable
                 prompt.maskedTextBox1.Text = password;
                 prompt.DialogResult = DialogResult.OK;
             }
-            else if (Get(f, "owner") is FileDialog dialog && !clicking && answered.Add(f))
+            else if (Get(f, "owner") is FileDialog dialog && answered.Add(f))
             {
+                // Answered until it closes, also from the modal loop of a message box that the click opens.
                 f.FormClosed += (s, a) => answered.Remove(f);
                 // The click ends the dialog at once, unless Mono refuses the name (its message box is closed above).
                 f.DialogResult = DialogResult.None;
-                clicking = true;
                 ((ComboBox)Get(dialog, "fileNameComboBox")).Text = file;
                 ((Button)Get(dialog, "openSaveButton")).PerformClick();
-                clicking = false;
                 if (f.DialogResult == DialogResult.None)
                 {
                     boxes.Add(f.Text + ": stayed open");
