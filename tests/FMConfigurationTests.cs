@@ -58,6 +58,19 @@ public class FMConfigurationTests
         Assert.Equal(1, new ConfigAppLayer().CountPackets(new RawParameterCollection()));
     }
 
+    [Fact]
+    public void ParserVersions_StartsAfreshOnReset()
+    {
+        var parser = (Communication.Parser)System.Activator.CreateInstance(typeof(FMVersion).Assembly.GetType("FMConfiguration.ParserVersions"));
+        foreach (var b in System.Text.Encoding.ASCII.GetBytes("Bootloader: 50 2C\r\nFirmware: 1\r\nHardware: 2\r\n"))
+            parser.addByte(b);
+        Assert.Equal(Communication.Parser.ParserResult.Completed, parser.result);
+        parser.reset();
+        foreach (var b in System.Text.Encoding.ASCII.GetBytes("Firmware: 3\r\n"))
+            parser.addByte(b);
+        Assert.Equal(Communication.Parser.ParserResult.Parsing, parser.result);
+    }
+
     class PacketsLink : IDataLink
     {
         public IEnumerable<IEnumerable<byte>> Packets;

@@ -16,7 +16,7 @@ namespace FMConfiguration
     {
         private ParserTextLine lineParser = new ParserTextLine();
         private int parsed = 0;
-        public FMVersion Result { get; } = new FMVersion();
+        public FMVersion Result { get; private set; } = new FMVersion();
 
         protected override ParserResult onInputUpdate(List<byte> input)
         {
@@ -65,6 +65,7 @@ namespace FMConfiguration
         {
             lineParser = new ParserTextLine();
             parsed = 0;
+            Result = new FMVersion();
         }
     }
 }
