@@ -172,6 +172,9 @@ namespace Communication
             // Removes the handler even after a timeout, so a late reply is not given to this
             // parser.
             cancelAsyncReceive(handler);
+            // The callback runs under the Receiver lock, which the removal above also takes, so no
+            // callback can still set the handle.
+            waitHandle.Dispose();
             // An empty array means nothing was completed in time, since a completed packet holds
             // at least the byte that completed it.
             if (result.Length == 0)
