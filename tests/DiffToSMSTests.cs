@@ -84,6 +84,30 @@ public class DiffToSMSTests
     }
 
     [Fact]
+    public void DroppedDiff_PairsTheLastAuthorizedIdsWithTheMasksAfter21499()
+    {
+        using (var form = new MainForm())
+        {
+            Assert.Empty(Boxes(() => Drop(form, Diff((20750, new byte[] { 1 }), (21500, new byte[] { 2 })))));
+            Assert.Equal(1, Grid(form).Rows.Count);
+        }
+    }
+
+    [Fact]
+    public void BrowsedList_IsReadFromDisk()
+    {
+        string list = Path.GetTempFileName();
+        File.WriteAllText(list, "1200-1399;num\n");
+        bool loaded = false;
+        using (var form = new MainForm())
+        {
+            Assert.Empty(Boxes(() => Call(form, "loadParamList", list, (Action)(() => loaded = true))));
+            Assert.True(loaded);
+        }
+        File.Delete(list);
+    }
+
+    [Fact]
     public void MakeSMS_KeepsGroupsWholeAndSetsRestrictedIdsApart()
     {
         var list = new ParamList(new[] { "# IO", "1200-1399;num\r", "", "5;smspassword" });

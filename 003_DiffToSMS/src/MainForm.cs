@@ -111,8 +111,8 @@ namespace DiffToSMS
             var result = messageBoxHelper.msgBoxShow(this, message, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
         /// <summary>
-        /// The name is looked up as an embedded resource under the DiffToSMS namespace, not opened
-        /// from disk.
+        /// A full path, as the browse dialog gives, is opened from disk; any other name is looked up
+        /// as an embedded resource under the DiffToSMS namespace.
         /// </summary>
         private void loadParamList(string filename, Action whenSuccess)
         {
@@ -120,7 +120,8 @@ namespace DiffToSMS
             var resourceName = "DiffToSMS." + filename;
 
             string[] lines;
-            using (Stream stream = assembly.GetManifestResourceStream(resourceName))
+            using (Stream stream = Path.IsPathRooted(filename) && File.Exists(filename) ? File.OpenRead(filename)
+                : assembly.GetManifestResourceStream(resourceName))
             {
                 if (stream == null)
                 {
@@ -297,6 +298,7 @@ namespace DiffToSMS
             label_SMSCount.Text = smsTab.Rows.Count.ToString();
         }
 
+        private ContextMenu rowMenu;
         /// <summary>
         /// The menu is built for each right-click and copies the value of the clicked row's single
         /// cell.
@@ -305,7 +307,9 @@ namespace DiffToSMS
         {
             if (e.Button == MouseButtons.Right)
             {
-                var cm = new ContextMenu();
+                // The previous menu is disposed here, as its Copy click may still be pending when Show returns.
+                rowMenu?.Dispose();
+                var cm = rowMenu = new ContextMenu();
                 var copyButton = new MenuItem("Copy");
                 cm.MenuItems.Add(copyButton);
 

@@ -45,7 +45,7 @@ namespace DiffToSMS
              .Concat(makeAuthClusters(330, 21120, 70))
              .Concat(makeAuthClusters(440, 21190, 60))
              .Concat(makeAuthClusters(20500, 21250, 250))
-             .Concat(makeAuthClusters(20750, 21000, 250))
+             .Concat(makeAuthClusters(20750, 21500, 250))
              .ToArray()
              ;
         }
