@@ -64,4 +64,16 @@ public class VCPStartTests
             Assert.Equal(kept, VCP.Module1.getCurrentConfig().Raw.Ids.Contains(150));
         }
     }
+
+    /// <summary>Ids 20750-20999 pair with 21500-21749, past the 21000-21499 pairs of the other ranges.</summary>
+    [Fact]
+    public void Differential_A20750RangeIdBringsOnlyItsOwnPair()
+    {
+        var reference = new ConfigFile();
+        foreach (int id in new[] { 780, 20750, 21000, 21500 })
+            reference.SetElement(id, new byte[] { 1 });
+        var current = reference.Copy();
+        current.SetElement(20750, new byte[] { 2 });
+        Assert.Equal(new[] { 20750, 21500 }, current.Differential(reference).GetParamIds());
+    }
 }

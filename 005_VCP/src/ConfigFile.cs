@@ -105,7 +105,7 @@ internal partial class ConfigFile
 		{
 			IdGroup.IdGroupEd iGroup = new IdGroup.IdGroupEd();
 			iGroup.Add(i + 20750);
-			iGroup.Add(i + 21000);
+			iGroup.Add(i + 21500);
 			iGroup.Add(275);
 			idGroups.Add(new IdGroup(iGroup));
 		}
@@ -124,7 +124,7 @@ internal partial class ConfigFile
 		}
 
 		IdGroup.IdGroupEd ids = new IdGroup.IdGroupEd();
-		for (int i = 186; i <= 180 ; i++)
+		for (int i = 180; i <= 186 ; i++)
 		{
 			ids.Add(i);
 		}
