@@ -46,6 +46,7 @@ namespace communications
 
 		private void ReleaseResources()
 		{
+			this.parserDictionaryMutex.Close();
 		}
 
 		public virtual void DiscardInBuffer()
@@ -138,6 +139,7 @@ namespace communications
 				this.parserDictionaryMutex.WaitOne();
 				this.WaitingParsers.Remove(parser);
 				this.parserDictionaryMutex.ReleaseMutex();
+				autoResetEvent.Close();
 			}
 			return readOperationResult2;
 		}
@@ -163,16 +165,17 @@ namespace communications
 			this.parserDictionaryMutex.WaitOne();
 			this.WaitingParsers.Add(parser, autoResetEvent);
 			this.parserDictionaryMutex.ReleaseMutex();
-			Thread.Sleep(10);
-			// An empty array sends nothing, and the call then behaves like Execute.
-			bool flag = writeData.Length > 0;
-			if (flag)
-			{
-				this.Write(writeData, 0, writeData.Length);
-			}
 			ReadOperationResult readOperationResult2;
 			try
 			{
+				Thread.Sleep(10);
+				// An empty array sends nothing, and the call then behaves like Execute. A failed
+				// write ends as INTERNAL_ERROR, and the parser is unregistered below.
+				bool flag = writeData.Length > 0;
+				if (flag)
+				{
+					this.Write(writeData, 0, writeData.Length);
+				}
 				this.portErrorSet = false;
 				bool flag2 = autoResetEvent.WaitOne(timeoutMs, false);
 				if (flag2)
@@ -201,6 +204,7 @@ namespace communications
 				this.parserDictionaryMutex.WaitOne();
 				this.WaitingParsers.Remove(parser);
 				this.parserDictionaryMutex.ReleaseMutex();
+				autoResetEvent.Close();
 			}
 			readOperationResult = readOperationResult2;
 			return readOperationResult;

@@ -89,6 +89,8 @@ namespace communications
 		#region "Methods"
 		private void DisposeManaged()
 		{
+			this.mDriver.DataReceived -= this.receiveHandler;
+			this.mDriver.Dispose();
 		}
 
 		
@@ -186,7 +188,7 @@ namespace communications
 
 			array = new byte[1024];
 			int bytesRead = this.mDriver.Read(array, offset, count);
-			for (int index = offset; index < count; index++)
+			for (int index = offset; index < offset + bytesRead; index++)
 			{
 				buffer[index] = array[index];
 			}
