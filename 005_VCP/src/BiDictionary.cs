@@ -15,8 +15,8 @@ public class BiDictionary<K, V> : Dictionary<K, V>, IDisposable
     public new virtual V this[K key]
     {   // need to overwrite indexer in order to maintain backward[] 
         get { V v = base[key]; return v; }
-        // Overwriting an existing key leaves its old value still mapped in backward to that key.
-        set { base[key] = value; backward[value] = key; }
+        // Overwriting an existing key also drops its old value from backward.
+        set { V old; if (base.TryGetValue(key, out old)) backward.Remove(old); base[key] = value; backward[value] = key; }
     }
 
     public BiDictionary() : base() { backward = new Dictionary<V, K>();  }

@@ -48,14 +48,23 @@ internal class ParserWaitForBytes : Parser
 			}
 			else
 			{
-				// On a mismatch, matching restarts and the current byte is retried as the first
-				// pattern byte. For pattern "OK" and input "OOK", the second 'O' leaves state at 1
-				// and 'K' completes the match.
+				// On a mismatch, matching goes on from the longest pattern prefix that ends with the
+				// current byte. For pattern "OK" and input "OOK", the second 'O' leaves state at 1
+				// and 'K' completes the match; for "ABAC" and input "ABABAC", the second 'B' leaves
+				// state at 2.
+				int matched = this.state;
 				this.state = 0;
-				bool flag4 = this.waitFor[this.state] == dataByte;
-				if (flag4)
+				for (int start = 1; start <= matched && this.state == 0; start++)
 				{
-					this.state++;
+					bool flag4 = this.waitFor[matched - start] == dataByte;
+					for (int k = 0; flag4 && k < matched - start; k++)
+					{
+						flag4 = this.waitFor[start + k] == this.waitFor[k];
+					}
+					if (flag4)
+					{
+						this.state = matched - start + 1;
+					}
 				}
 				result = false;
 			}
