@@ -310,13 +310,16 @@ public class VCPJobTests : IDisposable
 
     /// <summary>
     /// Alt+Ctrl+Shift+M and +R show their items; the factory reset sends the unit type's default
-    /// configuration from the program's folder.
+    /// configuration from the program's folder (the shipped one is put back afterwards).
     /// </summary>
     [Fact]
     public void FactoryReset_SendsTheDefaultConfigurationOfTheUnitsType()
     {
-        File.Copy(RecordFile((1200, new byte[] { 7 })), Path.Combine(dir, "Default_Pro4.fp4c"));
+        string defaults = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Default_Pro4.fp4c");
+        byte[] shipped = File.ReadAllBytes(defaults);
+        File.Copy(RecordFile((1200, new byte[] { 7 })), defaults, true);
         using (var unit = new UnitStandIn("--config", RecordFile((1200, new byte[] { 1, 2 }))))
+        try
         {
             Connect(unit);
             Press("Form1_KeyDown", Keys.Alt | Keys.Control | Keys.Shift | Keys.M);
@@ -328,6 +331,10 @@ public class VCPJobTests : IDisposable
             Assert.Equal("07", unit.State()["config.1200"].Single());
             Assert.Equal(new byte[] { 7 }, Current.GetElement(1200));
             Assert.Equal(Text("ConfigurationSentSuccessfully"), Status);
+        }
+        finally
+        {
+            File.WriteAllBytes(defaults, shipped);
         }
     }
 

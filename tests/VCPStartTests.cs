@@ -7,7 +7,8 @@ using Xunit;
 
 /// <summary>
 /// VCP's start and the configuration model under it. Form1 reads and writes app.settings in the
-/// working folder and the model is static, so these run one at a time ("WorkingFolder").
+/// program's folder, not the working folder, and the model is static, so these run one at a time
+/// ("WorkingFolder").
 /// </summary>
 [Collection("WorkingFolder")]
 public class VCPStartTests
@@ -16,6 +17,8 @@ public class VCPStartTests
     public void Start_FillsTheListsAndWritesAppSettings()
     {
         string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), previous = Directory.GetCurrentDirectory();
+        string settings = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "app.settings");
+        File.Delete(settings);
         Directory.CreateDirectory(dir);
         Directory.SetCurrentDirectory(dir);
         try
@@ -25,7 +28,8 @@ public class VCPStartTests
                 form.Show();
                 ComboBox combo(string name) => (ComboBox)typeof(VCP.Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-                Assert.Equal(new[] { "en", "no_sim_check" }, File.ReadAllLines(Path.Combine(dir, "app.settings")));
+                Assert.Equal(new[] { "en", "no_sim_check" }, File.ReadAllLines(settings));
+                Assert.False(File.Exists(Path.Combine(dir, "app.settings")));
                 Assert.Equal(6, combo("cbDevType").Items.Count);
                 Assert.Equal("Eco4", combo("cbDevType").Text);
                 Assert.Equal(HW.Eco4, HardwareVersion.Current.DeviceType);

@@ -521,6 +521,7 @@ namespace VCP
 
             cES = new CameraEventSettings(listToAdd, portNumber);
             cES.ShowDialog();
+            cES.Dispose();
         }
 
         private void cbResolution_SelectedIndexChanged(object sender, EventArgs e)

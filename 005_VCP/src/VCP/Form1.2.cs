@@ -449,6 +449,8 @@ namespace VCP
 								throw ex;
 							}
 						} //IsOpen
+						else
+							throw new ApplicationException();
 						// Compared with a const true so that the compatibility block is not
 						// flagged as unreachable code when the setting is a constant.
 						if(fakeTrue == this.checkForFWCFGcompatibility)

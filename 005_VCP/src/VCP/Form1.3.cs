@@ -687,7 +687,8 @@ namespace VCP
                 fmDevice.FWUProgress -= OnFWUProgress;
                 fmDevice.FWUProgress += OnFWUProgress;
 
-                fmDevice.UpdateFirmware(stm);
+                using (stm)
+                    fmDevice.UpdateFirmware(stm);
 
                 // After flashing, the device reboots. The worker waits 3 s, then up to 30 s for
                 // the port to disappear. If it never disappears, the loop just runs out.

@@ -33,7 +33,7 @@ namespace VCP
 			try
 			{
 				// Get the path to the current program
-                currentProgramsStartPath = Directory.GetCurrentDirectory();
+                currentProgramsStartPath = AppDomain.CurrentDomain.BaseDirectory;
 
                 // Check if the .settings file exists
                 try

@@ -108,8 +108,8 @@ namespace VCP
             LCVProtocolId vcpproto;
 
             try {
-                // If reading fails, or a line has fewer than five fields, loading stops. Rows
-                // already read are kept.
+                // If reading fails, or a line has too few fields (under five, or under six for a
+                // known protocol), loading stops and the error is shown. Rows already read are kept.
                 reader = new StreamReader(asm.GetManifestResourceStream("LCV_select.txt"));
                 line = reader.ReadLine();
                 while (line != null)
@@ -144,7 +144,8 @@ namespace VCP
                     line = reader.ReadLine();
                 }
 
-            } catch (Exception) {
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message, "LCV_select.txt", MessageBoxButtons.OK, MessageBoxIcon.Error);
             } finally {
                 if (reader != null) {
                     reader.Close();

@@ -6,7 +6,7 @@ namespace VCP
     static class Program
     {
         /// <summary>
-        /// Starts the configurator. Form1 reads app.settings from the working folder.
+        /// Starts the configurator. Form1 reads app.settings from the program's folder.
         /// </summary>
         [STAThread]
         static void Main()

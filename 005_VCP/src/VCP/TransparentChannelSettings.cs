@@ -755,8 +755,8 @@ public partial class TransparentChannelSettings : System.Windows.Forms.Form
     private void textBox_b01_KeyPress(object sender,
         System.Windows.Forms.KeyPressEventArgs e)
     {
-        //accept only hex chars
-        e.Handled = !((Char.IsDigit(e.KeyChar) ||
+        //accept only hex chars and backspace
+        e.Handled = !((Char.IsDigit(e.KeyChar) || e.KeyChar == '\b' ||
             (e.KeyChar >= 'a' && e.KeyChar <= 'f') ||
             (e.KeyChar >= 'A' && e.KeyChar <= 'F')));
     }

@@ -281,6 +281,7 @@ namespace VCP
             listIO.Add(autoIOfill.eIOlist.GEO_ZONE);
             addPresetIO = new addPresetIO(listIO, 0);
             addPresetIO.ShowDialog(this);
+            addPresetIO.Dispose();
         }
 
 
