@@ -103,6 +103,7 @@ public class VCPLibraryTests
         Assert.Equal("Movement sensor", engineOnOptions.Values.ElementAt(2));
         engineOnOptions[1] = "DIN4";
         Assert.Equal(1, engineOnOptions.getKeyByValue("DIN4"));
+        Assert.Throws<KeyNotFoundException>(() => engineOnOptions.getKeyByValue("Ignition (DIN4)"));
         Assert.Throws<KeyNotFoundException>(() => engineOnOptions.getKeyByValue("none"));
     }
 

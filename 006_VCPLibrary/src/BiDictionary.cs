@@ -1,9 +1,11 @@
+using System;
 using System.Collections.Generic;
 
 namespace VCPLibrary
 {
 	/// <summary>
-	/// Keeps a reverse map so a key can be looked up by its value.
+	/// Keeps a reverse map so a key can be looked up by its value; values are unique, and a
+	/// value held by another key is refused before either map changes.
 	/// </summary>
 	public class BiDictionary<K, V> : Dictionary<K, V>
 	{
@@ -14,6 +16,8 @@ namespace VCPLibrary
 		}
 		public new void Add(K key, V value)
 		{
+			if (backward.ContainsKey(value))
+				throw new ArgumentException("An item with the same value has already been added.", "value");
 			base.Add(key, value);
 			backward.Add(value, key);
 		}
@@ -33,6 +37,13 @@ namespace VCPLibrary
 
 			set
 			{
+				K other;
+				if (backward.TryGetValue(value, out other) && !Equals(other, key))
+					throw new ArgumentException("An item with the same value has already been added.", "value");
+				V old;
+				// The key's old value no longer leads back to it.
+				if (TryGetValue(key, out old))
+					backward.Remove(old);
 				base[key] = value;
 				backward[value] = key;
 			}
