@@ -257,6 +257,15 @@ public class VCPLibraryDialogTests
             Assert.Equal(2, panel.Can1LCVMinor);
             Assert.Contains(CanInterface.LCV, Get<CanConfig>(panel, "canConfig2").AvailableInterfaces);
             Assert.True(Get<ComboBox>(can1, "cbxChannel").Visible);
+
+            var port = new CanConfig { AvailableInterfaces = new List<CanInterface> { CanInterface.LCV, CanInterface.TACHO } };
+            form.Controls.Add(port);
+            port.ChannelsAvailable = new[] { "ch1", "ch2" };
+            Assert.False(Get<ComboBox>(port, "cbxChannel").Visible);
+            Get<CheckBox>(port, "cbEnable").Checked = true;
+            Get<ComboBox>(port, "cbxType").SelectedItem = "TACHO";
+            port.ChannelsAvailable = new[] { "ch1", "ch2", "ch3" };
+            Assert.False(Get<ComboBox>(port, "cbxChannel").Visible);
         }
     }
 

@@ -186,10 +186,8 @@ namespace VCPLibrary
                     return;
                 }
 
-                if (!cbxChannel.Visible)
-                {
-                    cbxChannel.Visible = true;
-                }
+                // Shown only on an enabled port whose type has channels, as canInterfaceChanged does.
+                cbxChannel.Visible = getIfaceProps(SelectedInterface).ChannelVisible;
 
                 // Unlike AvailableInterfaces this is not suppressed, so the selection below raises
                 // a Channel notification.

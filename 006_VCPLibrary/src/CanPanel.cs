@@ -246,6 +246,7 @@ namespace VCPLibrary
 				else if (canConfig2.SelectedInterface == CanInterface.LCV)
 				{
 					canConfig2.ChannelsAvailable = CANChannelNames;
+					canConfig1.ChannelsAvailable = null;
 				}
 			}
 			else
