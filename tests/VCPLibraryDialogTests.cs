@@ -276,10 +276,16 @@ public class VCPLibraryDialogTests
         using (var mcr = new ThailandMCR_Setup())
         {
             valid.ForEach(mcr.AddItemToValid);
-            Slots(8, new byte[0]).ForEach(mcr.AddItemToAuth);
+            Slots(8, new byte[] { (byte)'7' }).ForEach(mcr.AddItemToAuth);
             mcr.Show();
             var grid = Get<DataGridView>(mcr, "dgvValidPLTCodes");
             Assert.Equal("1234", grid[0, 0].Value);
+            // A rejected first keystroke gives back the cell's own text.
+            Edit(grid, 0, 0, "x");
+            Assert.Equal("1234", grid[0, 0].Value);
+            var auth = Get<DataGridView>(mcr, "dgvAuthPLTCodes");
+            Edit(auth, 0, 0, "x");
+            Assert.Equal("7", auth[0, 0].Value);
             Edit(grid, 1, 0, "56");
             Edit(grid, 1, 0, "5x");
             mcr.Close();

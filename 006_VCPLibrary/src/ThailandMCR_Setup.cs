@@ -382,6 +382,8 @@ namespace VCPLibrary
             // the row and column are kept here.
             editRowValid = e.RowIndex;
             editColumnValid = e.ColumnIndex;
+            // A rejected first keystroke reverts to this cell's text.
+            acceptableTextValid = Convert.ToString(dgvValidPLTCodes[e.ColumnIndex, e.RowIndex].Value);
             // Clears the red marking so the cell is edited on a normal background.
             dgvValidPLTCodes.Rows[editRowValid].Cells[editColumnValid].Style.BackColor = SystemColors.Window;
         }
@@ -390,6 +392,7 @@ namespace VCPLibrary
         {
             editRowAuth = e.RowIndex;
             editColumnAuth = e.ColumnIndex;
+            acceptableTextAuth = Convert.ToString(dgvAuthPLTCodes[e.ColumnIndex, e.RowIndex].Value);
             dgvAuthPLTCodes.Rows[editRowAuth].Cells[editColumnAuth].Style.BackColor = SystemColors.Window;
         }
 
