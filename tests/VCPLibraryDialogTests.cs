@@ -301,6 +301,7 @@ public class VCPLibraryDialogTests
         {
             sleep.CFGword[0] = 2;
             sleep.CFGword[1] = 7;
+            sleep.CFGword[6] = 2;
             sleep.Show();
             Assert.Equal(3, Get<ComboBox>(sleep, "cbModem").Items.Count);
             Get<ComboBox>(sleep, "cbPortA").SelectedItem = "Enabled";

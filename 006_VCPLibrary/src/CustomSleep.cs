@@ -52,9 +52,10 @@ namespace VCPLibrary {
             // cbModem is also in tableLayoutPanel2, so Sleep becomes its third item, at index 2.
             cbModem.Items.Add(this.rmLocal.GetString("Sleep"));
 
-            // Values above 2 fall back to 0 before they are used as list indexes.
-            for(int i = 0; i < CFGword.Length; i++){
-                if(this.CFGword[i] < 0 || this.CFGword[i] > 2) this.CFGword[i] = 0;
+            // Values past the combo's last index (2 for the modem, 1 for the rest) fall back to 0
+            // before they are used as list indexes. Bytes 11 to 15 are left alone.
+            for(int i = 0; i <= 10; i++){
+                if(this.CFGword[i] < 0 || this.CFGword[i] > (i == 0 ? 2 : 1)) this.CFGword[i] = 0;
             }
 
             //Setup actual values to the form
