@@ -413,6 +413,8 @@ public class VCPLibraryDialogTests
                 new ThisThread();
                 gui.Show();
                 var sim = new SIMCard(line, new Keys(), "350000000000001", gui);
+                var onWindowThread = new List<string>();
+                sim.UserFeedback += (s, e) => { if (!gui.InvokeRequired) onWindowThread.Add(e.Message); };
                 bool completed = false;
                 sim.Completed += (s, e) => completed = true;
                 sim.ServiceAsync();
@@ -421,6 +423,7 @@ public class VCPLibraryDialogTests
                 if (sim.LockToFMAsync(gui))
                     Until(() => completed);
                 after(sim, gui);
+                Assert.Empty(onWindowThread); // no SIM command holds up the window
                 return sim.SIMStatus;
             }
         }

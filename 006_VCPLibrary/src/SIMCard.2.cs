@@ -245,20 +245,28 @@ namespace VCPLibrary
 				// could be read.
 				if (GetRetries(out retriesLeft, out pinReqs))
 				{
+					DialogResult dialogResult = DialogResult.Cancel;
+					string pin = "";
 					SendUserFeedback("EnterPIN");
+					// Only the dialog runs on the parent's thread; the PIN is entered here, in the
+					// background task, as RequestPUK enters the PUK.
 					parent.Invoke(new Action(() =>
 						{
-							PinPukRequest pprq = new PinPukRequest(rm, PinPukRequest.Mode.PinRequest, retriesLeft);
-							pprq.Text = rm.GetString("EnterPIN");
-							if (pprq.ShowDialog() == DialogResult.OK)
+							using (PinPukRequest pprq = new PinPukRequest(rm, PinPukRequest.Mode.PinRequest, retriesLeft))
 							{
-								EnterPIN(pprq.PIN);
-								// Set on OK whatever the PIN result, so ServiceAsync loops and
-								// re-reads the status.
-								firstev = true;
+								pprq.Text = rm.GetString("EnterPIN");
+								dialogResult = pprq.ShowDialog();
+								pin = pprq.PIN;
 							}
 						}
 						));
+					if (dialogResult == DialogResult.OK)
+					{
+						EnterPIN(pin);
+						// Set on OK whatever the PIN result, so ServiceAsync loops and
+						// re-reads the status.
+						firstev = true;
+					}
 				}
 			}
 			status = GetStatus();
@@ -285,13 +293,15 @@ namespace VCPLibrary
 
 					parent.Invoke(new Action(() =>
 						{
-							PinPukRequest pprq = new PinPukRequest(rm, PinPukRequest.Mode.PukRequest, pukReqs);
-							pprq.Text = rm.GetString("EnterPUK");
-							if (pc != null)
-								pprq.PIN = pc.NewPIN;
-							dialogResult = pprq.ShowDialog();
-							puk = pprq.PUK;
-							newPin = pprq.PIN;
+							using (PinPukRequest pprq = new PinPukRequest(rm, PinPukRequest.Mode.PukRequest, pukReqs))
+							{
+								pprq.Text = rm.GetString("EnterPUK");
+								if (pc != null)
+									pprq.PIN = pc.NewPIN;
+								dialogResult = pprq.ShowDialog();
+								puk = pprq.PUK;
+								newPin = pprq.PIN;
+							}
 						}));
 					if (dialogResult == DialogResult.OK)
 					{

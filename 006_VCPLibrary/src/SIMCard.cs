@@ -169,16 +169,23 @@ namespace VCPLibrary {
             if (!pinSuccess) { // does not have PIN configured, or failed to enter
                 int pinReqs, pukReqs;
                 if (GetRetries(out pinReqs, out pukReqs)) {
+                    DialogResult pinRes = DialogResult.Cancel;
+                    string pin = "";
                     SendUserFeedback("EnterPIN");
 
+                    // Only the dialog runs on the parent's thread; the PIN is entered here, in the
+                    // background task, as RequestPUK enters the PUK.
                     parent.Invoke((Action)(() => {
-                        PinPukRequest pinPuk = new PinPukRequest(rm, PinPukRequest.Mode.PinRequest, pinReqs);
-                        pinPuk.Text = rm.GetString("EnterPIN");
-                        if (pinPuk.ShowDialog() == DialogResult.OK) {
-                            EnterPIN(pinPuk.PIN);
-                            pinSuccess = true;
+                        using (PinPukRequest pinPuk = new PinPukRequest(rm, PinPukRequest.Mode.PinRequest, pinReqs)) {
+                            pinPuk.Text = rm.GetString("EnterPIN");
+                            pinRes = pinPuk.ShowDialog();
+                            pin = pinPuk.PIN;
                         }
                     }));
+                    if (pinRes == DialogResult.OK) {
+                        EnterPIN(pin);
+                        pinSuccess = true;
+                    }
                 }
             }
             // The status read here, not the return value, decides whether ServiceAsync asks again.
@@ -198,14 +205,15 @@ namespace VCPLibrary {
                     string newPin = "";
                     SendUserFeedback("EnterPUK");
                     parent.Invoke((Action)(() => {
-                        PinPukRequest pinPuk = new PinPukRequest(rm, PinPukRequest.Mode.PukRequest, pukReqs);
-                        pinPuk.Text = rm.GetString("EnterPUK");
-                        // Prefills the configured new PIN, so after the PUK the SIM carries the
-                        // target PIN.
-                        if (pc != null) pinPuk.PIN = pc.NewPIN;
-                        pinPukRes = pinPuk.ShowDialog();
-                        puk = pinPuk.PUK;
-                        newPin = pinPuk.PIN;
+                        using (PinPukRequest pinPuk = new PinPukRequest(rm, PinPukRequest.Mode.PukRequest, pukReqs)) {
+                            pinPuk.Text = rm.GetString("EnterPUK");
+                            // Prefills the configured new PIN, so after the PUK the SIM carries the
+                            // target PIN.
+                            if (pc != null) pinPuk.PIN = pc.NewPIN;
+                            pinPukRes = pinPuk.ShowDialog();
+                            puk = pinPuk.PUK;
+                            newPin = pinPuk.PIN;
+                        }
                     }));
                     if (pinPukRes == DialogResult.OK) {
                         string simId = GetId();
