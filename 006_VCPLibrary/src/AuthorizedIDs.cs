@@ -763,6 +763,8 @@ namespace VCPLibrary
             {
                 components.Dispose();
             }
+            Marshal.FreeHGlobal(zeroIntPtr);
+            zeroIntPtr = IntPtr.Zero;
             base.Dispose(disposing);
         }
 

@@ -27,8 +27,9 @@ namespace VCPLibrary
                         using (Graphics gr = Graphics.FromHwnd(this.Handle))
                         {
                             using (SolidBrush foreBrush = new SolidBrush(this.ForeColor))
+                            using (Font font = new System.Drawing.Font("Arial", (float)8.25, System.Drawing.FontStyle.Regular))
                             {
-                                TextRenderer.DrawText(gr, string.Format("{0}%", percentage), new System.Drawing.Font("Arial", (float)8.25, System.Drawing.FontStyle.Regular), new System.Drawing.Rectangle(0, 0, this.Width, this.Height), System.Drawing.Color.Black, flags);
+                                TextRenderer.DrawText(gr, string.Format("{0}%", percentage), font, new System.Drawing.Rectangle(0, 0, this.Width, this.Height), System.Drawing.Color.Black, flags);
                             }
                         }
                     }
