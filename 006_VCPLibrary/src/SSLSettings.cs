@@ -33,8 +33,9 @@ namespace VCPLibrary
             }
         }
 
-		public bool Server1OCSP { get => cbOCSP1.Checked; set => cbOCSP1.Checked = value; }
-		public bool Server2OCSP { get => cbOCSP2.Checked; set => cbOCSP2.Checked = value; }
+		// A stored setting is shown without the warnings that CheckedChanged gives the user.
+		public bool Server1OCSP { get => cbOCSP1.Checked; set { cbOCSP1.CheckedChanged -= cbOCSP1_CheckedChanged; cbOCSP1.Checked = value; cbOCSP1.CheckedChanged += cbOCSP1_CheckedChanged; } }
+		public bool Server2OCSP { get => cbOCSP2.Checked; set { cbOCSP2.CheckedChanged -= cbOCSP2_CheckedChanged; cbOCSP2.Checked = value; cbOCSP2.CheckedChanged += cbOCSP2_CheckedChanged; } }
 		public ICommunication Communication { get; set; }
 		public bool IsOCSPparamIncludedInIDstring { get; set; }
 		public bool IsDynamicIDstringEnabled { get; set; }
