@@ -21,7 +21,7 @@ namespace VCPLibrary
                 SerialPort.GetPortNames();
                 // Only devices with this USB vendor and product id are kept. The result is the COM
                 // name from DeviceId.
-                ports = searcher.Get().Cast<ManagementBaseObject>().Where((p) => ((string)p["PNPDeviceID"]).StartsWith("USB\\VID_0483&PID_5740")).Select((p) => (string)p["DeviceId"]).ToList();
+                ports = searcher.Get().Cast<ManagementBaseObject>().Where((p) => ((string)p["PNPDeviceID"] ?? "").StartsWith("USB\\VID_0483&PID_5740")).Select((p) => (string)p["DeviceId"]).ToList();
             }          
             return ports;
         }

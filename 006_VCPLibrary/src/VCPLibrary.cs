@@ -81,8 +81,9 @@ namespace VCPLibrary {
 				// n and the remainder is the index in the current output.
 				n += i / outlen; i %= outlen;
 				// A decoded code point below 128 would be a basic character, which never appears
-				// in the encoded part, so it is rejected.
-				if(n < cInitialN) { throw new InvalidInputException(); }
+				// in the encoded part, so it is rejected; so is one past 0xFFFF, which one char
+				// cannot hold (positions here count chars, as ToASCII does).
+				if(n < cInitialN || n > 0xFFFF) { throw new InvalidInputException(); }
 				output.Insert((int)i, (char)n);
 				// The next insertion is counted from just after this one.
 				i++;
