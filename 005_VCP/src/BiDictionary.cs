@@ -22,8 +22,9 @@ public class BiDictionary<K, V> : Dictionary<K, V>, IDisposable
     public BiDictionary() : base() { backward = new Dictionary<V, K>();  }
     public new virtual void Add(K key, V value)
     {
+        // A duplicate value is refused before either map changes.
+        if (backward.ContainsKey(value)) throw new ArgumentException("An item with the same value has already been added.", "value");
         base.Add(key, value); 
-        // If this throws on a duplicate value, the forward entry added above stays in place.
         backward.Add(value, key);
     }
 
