@@ -37,7 +37,7 @@ namespace Common
 				}
 			}
 
-			return (BigInteger)value;
+			return value;
 		}
 
 		public static byte[] toBytes(BigInteger value, int count)
