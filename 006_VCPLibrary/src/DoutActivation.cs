@@ -92,9 +92,9 @@ namespace VCPLibrary
             Icon = VCPLibrary.AppStyleS.AppIcon;
             // The GSM activation-speed option is shown only when the device is neither Eco4 nor
             // Eco5Light.
-            bool LightVersion = !HardwareVersion.Current.IsAnyOf(HW.Eco4, HW.Eco5Light);
-            cbxActSpeed.Visible = LightVersion;
-            nudGSMspeed.Visible = LightVersion;
+            bool showGsmSpeed = !HardwareVersion.Current.IsAnyOf(HW.Eco4, HW.Eco5Light);
+            cbxActSpeed.Visible = showGsmSpeed;
+            nudGSMspeed.Visible = showGsmSpeed;
         }
 
         /// <summary>
