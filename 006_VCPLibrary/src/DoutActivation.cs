@@ -317,7 +317,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value * 0.001M;
+                decimal v = value * 0.001M;
                 nbAinLimit.Value = (v < nbAinLimit.Minimum) ? (nbAinLimit.Minimum) : ((v > nbAinLimit.Maximum) ? (nbAinLimit.Maximum) : v);
             }
         }
@@ -367,7 +367,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value;
+                decimal v = value;
                 nbAinDeactTimeout.Value = (v <= nbAinDeactTimeout.Maximum) ? v : nbAinDeactTimeout.Maximum;
             }
         }
@@ -379,7 +379,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value;
+                decimal v = value;
                 nbDinDeactTimeout.Value = (v <= nbDinDeactTimeout.Maximum) ? v : nbDinDeactTimeout.Maximum;
             }
         }
@@ -391,7 +391,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value;
+                decimal v = value;
                 // The control's minimum is 1 s, so 0 is stored as 1.
                 if ((v >= nudGSMactTMO.Minimum) && (v <= nudGSMactTMO.Maximum))
                 {
@@ -415,7 +415,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value;
+                decimal v = value;
                 nbRolloverDeactTimeout.Value = (v <= nbRolloverDeactTimeout.Maximum) ? v : nbRolloverDeactTimeout.Maximum;
             }
         }
@@ -427,7 +427,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value;
+                decimal v = value;
                 // The control's range is 1..250 km/h.
                 if ((v >= nudGSMspeed.Minimum) && (v <= nudGSMspeed.Maximum))
                 {
@@ -451,7 +451,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value;
+                decimal v = value;
                 if ((v >= nudGSMtimeout.Minimum) && (v <= nudGSMtimeout.Maximum))
                 {
                     nudGSMtimeout.Value = v;
@@ -474,7 +474,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value;
+                decimal v = value;
                 // Clamp to 1..250 km/h, then keep the activation speed no higher than the new
                 // limit.
                 nbSpeedLimit.Value = (v < nbSpeedLimit.Minimum) ? (nbSpeedLimit.Minimum) : ((v > nbSpeedLimit.Maximum) ? (nbSpeedLimit.Maximum) : v);
@@ -494,7 +494,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value;
+                decimal v = value;
                 nbActivationSpeed.Value = (v <= nbActivationSpeed.Maximum) ? v : nbActivationSpeed.Maximum;
                 NewActivationSpeed();
             }
@@ -531,7 +531,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value;
+                decimal v = value;
                 nbDeactivationSpeed.Value = (v <= nbDeactivationSpeed.Maximum) ? v : nbDeactivationSpeed.Maximum;
             }
         }
@@ -543,7 +543,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = (decimal)value;
+                decimal v = value;
                 nbDeactivationTimeout.Value = (v <= nbDeactivationTimeout.Maximum) ? v : nbDeactivationTimeout.Maximum;
             }
         }
@@ -558,7 +558,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = 0.1M * (decimal)value;
+                decimal v = 0.1M * value;
                 nbDebounceTimer.Value = (v <= nbDebounceTimer.Maximum) ? v : nbDebounceTimer.Maximum;
             }
         }
@@ -570,7 +570,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = 0.1M * (decimal)value;
+                decimal v = 0.1M * value;
                 nbAinDebounce.Value = (v <= nbAinDebounce.Maximum) ? v : nbAinDebounce.Maximum;
             }
         }
@@ -582,7 +582,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = 0.1M * (decimal)value;
+                decimal v = 0.1M * value;
                 nbDinDebounce.Value = (v <= nbDinDebounce.Maximum) ? v : nbDinDebounce.Maximum;
             }
         }
@@ -598,7 +598,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = 0.1M * (decimal)value;
+                decimal v = 0.1M * value;
                 if ((v >= nudGSMminDuration.Minimum) && (v <= nudGSMminDuration.Maximum))
                 {
                     nudGSMminDuration.Value = v;
@@ -621,7 +621,7 @@ namespace VCPLibrary
             }
             set
             {
-                decimal v = 0.1M * (decimal)value;
+                decimal v = 0.1M * value;
                 nbRolloverDebounce.Value = (v <= nbRolloverDebounce.Maximum) ? v : nbRolloverDebounce.Maximum;
             }
         }

@@ -48,7 +48,7 @@ namespace VCPLibrary
             // Clamped to the control's range, 0 to 30000 mV, because NumericUpDown throws on an
             // out-of-range Value.
             set {
-                decimal v = (decimal)value;
+                decimal v = value;
                 if (v > nudAINthreshold.Maximum) nudAINthreshold.Value = nudAINthreshold.Maximum;
                 else if (v < nudAINthreshold.Minimum) nudAINthreshold.Value = nudAINthreshold.Minimum;
                 else  nudAINthreshold.Value = v;
