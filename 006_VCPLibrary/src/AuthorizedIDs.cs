@@ -122,9 +122,9 @@ namespace VCPLibrary
             ((DataGridViewTextBoxColumn)grid.Columns[1]).MaxInputLength = (int)Math.Ceiling(Math.Log10(Math.Pow(256.0, itemSize)));
             ((DataGridViewTextBoxColumn)grid.Columns[2]).MaxInputLength = itemSize;
 
-            var a_valid = !HardwareVersion.Current.IsEco();
-            label_ASCII.Visible = a_valid;
-            label_Decimal.Visible = a_valid;
+            var showFormatLabels = !HardwareVersion.Current.IsEco();
+            label_ASCII.Visible = showFormatLabels;
+            label_Decimal.Visible = showFormatLabels;
         }
 
         public bool IsOneWireRFID
@@ -270,9 +270,9 @@ namespace VCPLibrary
 
         private void updateLabelVisibility()
         {
-            var a = isGoodString.All(b => b);
-            if (label_Warning.Visible == a)
-                label_Warning.Visible = !a;
+            var allAscii = isGoodString.All(b => b);
+            if (label_Warning.Visible == allAscii)
+                label_Warning.Visible = !allAscii;
         }
 
         private bool IsValidChar(char c)
@@ -430,13 +430,13 @@ namespace VCPLibrary
 
         private void bigIntToPtr(IntPtr ptr, BigInteger val)
         {
-            var vA = val.ToByteArray();
+            var bytes = val.ToByteArray();
             // ToByteArray adds a trailing zero sign byte when the top bit is set (255 gives FF
             // 00). That byte is dropped, so only 1 byte is copied. A value longer than itemSize
             // bytes makes Array.Copy throw.
-            int a = vA.Last() != 0 ? vA.Length : vA.Length - 1;
-            Array.Copy(vA, buffer, a);
-            for (int i = a; i < itemSize; i++)
+            int length = bytes.Last() != 0 ? bytes.Length : bytes.Length - 1;
+            Array.Copy(bytes, buffer, length);
+            for (int i = length; i < itemSize; i++)
                 buffer[i] = 0;
 
             Marshal.Copy(buffer, 0, ptr, itemSize);
@@ -466,15 +466,15 @@ namespace VCPLibrary
                 throw new ApplicationException("Invalid format");
 
             uint mask = 0;
-            var ps = s.PadLeft(itemSize * 2, '0');
-            foreach (var c in ps)
+            var padded = s.PadLeft(itemSize * 2, '0');
+            foreach (var c in padded)
             {
                 mask <<= 1;
                 if (c == '*')
                     mask |= 1;
             }
-            var cs = ps.Replace('*', '0');
-            var val = BigInteger.Parse("0" + cs, System.Globalization.NumberStyles.HexNumber);
+            var digits = padded.Replace('*', '0');
+            var val = BigInteger.Parse("0" + digits, System.Globalization.NumberStyles.HexNumber);
             bigIntToPtr(ptr.Pointer, val);
             ptr.Mask = mask;
         }
@@ -733,7 +733,7 @@ namespace VCPLibrary
             if (auth_ids.selection != 0)
             {
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
-                saveFileDialog.FileName = string.Format("export.csv");
+                saveFileDialog.FileName = "export.csv";
                 saveFileDialog.Filter = "CSV file|*.csv";
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
