@@ -374,9 +374,9 @@ namespace VCPLibrary
 
             for (int j = 0; j < 8; j++)
             {
-                int next = (crc & 1);
+                int lowBit = (crc & 1);
                 crc >>= 1;
-                if (next != 0)
+                if (lowBit != 0)
                     crc ^= polynomial;
             }
             return crc;
@@ -435,11 +435,11 @@ namespace VCPLibrary
 
                 // The length field is the chunk size plus 6; a full 512-byte chunk gives 518 =
                 // 0x0206, stored as 0x06, 0x02, in a 528-byte packet.
-                int commandLengthWith0 = chunk.Length + 6;
+                int lengthField = chunk.Length + 6;
                 int crcPos = prefWithoutKeyLength + 4 + chunk.Length;
 
-                fwCommand[prefWithoutKeyLength] = (byte)commandLengthWith0;
-                fwCommand[prefWithoutKeyLength + 1] = (byte)(commandLengthWith0 >> 8);
+                fwCommand[prefWithoutKeyLength] = (byte)lengthField;
+                fwCommand[prefWithoutKeyLength + 1] = (byte)(lengthField >> 8);
 
                 fwCommand[prefWithoutKeyLength + 2] = (byte)id;
                 fwCommand[prefWithoutKeyLength + 3] = (byte)(id >> 8);
@@ -480,7 +480,7 @@ namespace VCPLibrary
                     throw new ApplicationException("Fwwriteerror");
 
                 // Subtracting the 16 wrapper bytes leaves just the chunk size.
-                sentBytes += cmd.Length - 16;
+                sentBytes += cmd.Length - fwCommandExtraSize;
 
                 id++;
             }
