@@ -214,7 +214,7 @@ namespace VCPLibrary
             this.checkBox_MCRnoGPRS.TabIndex = 6;
             this.checkBox_MCRnoGPRS.Text = "Send full card data via GPRS command";
             this.checkBox_MCRnoGPRS.UseVisualStyleBackColor = true;
-            this.checkBox_MCRnoGPRS.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.checkBox_MCRnoGPRS.CheckedChanged += new System.EventHandler(this.checkBox_MCRnoGPRS_CheckedChanged);
             // 
             // ThailandMCR_Setup
             // 

@@ -412,7 +412,7 @@ namespace VCPLibrary
             Close();
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void checkBox_MCRnoGPRS_CheckedChanged(object sender, EventArgs e)
         {
             // Checked stores 0 and unchecked stores 1, matching how Load reads it.
             SendOverGPRS = Convert.ToByte(checkBox_MCRnoGPRS.Checked ? 0 : 1);
