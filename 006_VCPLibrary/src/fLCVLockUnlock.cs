@@ -65,13 +65,13 @@ namespace VCPLibrary
             cbEnLockUnlock.Checked = (cfgByte &  0x01 ) != 0;
             cbDoorStateValidation.Checked = (cfgByte &  0x02 ) != 0;
             cbDoorLockStateValidation.Checked = (cfgByte &  0x04 ) != 0;
-            byte strIndex;
+            byte channelCode;
             // AIN1 is tested first, so it wins if both channel bits are set.
-            if( (cfgByte & 0x10 ) != 0 ) strIndex = 2;
-            else if( (cfgByte &  0x08 ) != 0 ) strIndex = 1;
-            else strIndex = 0;
+            if( (cfgByte & 0x10 ) != 0 ) channelCode = 2;
+            else if( (cfgByte &  0x08 ) != 0 ) channelCode = 1;
+            else channelCode = 0;
             string outName;
-            outMap.TryGetValue( strIndex , out outName  );
+            outMap.TryGetValue( channelCode , out outName  );
             // On a DropDownList, setting Text selects the matching item, which runs the handler
             // that shows or hides the threshold row.
             cbxDoorLockStateValidationChannel.Text = outName;
