@@ -45,9 +45,9 @@ namespace VCPLibrary
         {
             for( int i=0; i<4; i++)
             {
-                string spvSourceName = idxToName(i);
-                if( spvSourceName.Length>0)
-                   cbSpeedSource.Items.Add( spvSourceName );
+                string sourceName = idxToName(i);
+                if( sourceName.Length>0)
+                   cbSpeedSource.Items.Add( sourceName );
             }
             // Selecting happens while all four names are present, so the code equals the list
             // position. It must stay before the removals and be 0 to 3, or SelectedIndex throws.
