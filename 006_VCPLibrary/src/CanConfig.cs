@@ -157,11 +157,11 @@ namespace VCPLibrary
             }
             set
             {
-                string c = value.ToString();
+                string speedText = value.ToString();
                 // Values not in the list are ignored and the selection is kept.
-                if (cbxSpeed.Items.Contains(c))
+                if (cbxSpeed.Items.Contains(speedText))
                 {
-                    cbxSpeed.SelectedItem = c;
+                    cbxSpeed.SelectedItem = speedText;
                 }
             }
         }

@@ -285,12 +285,12 @@ namespace VCPLibrary
 
 			lcv.SetCANManufacturer(cbxLCVMajor.Text);
 			// Kept so the same group stays selected if the new manufacturer also has it.
-			var g = cbxLCVMinor.Text;
+			var oldGroup = cbxLCVMinor.Text;
 			cbxLCVMinor.Items.Clear();
 			cbxLCVMinor.Items.AddRange(lcv.Groups);
-			if (lcv.Groups.Contains(g))
+			if (lcv.Groups.Contains(oldGroup))
 			{
-				cbxLCVMinor.SelectedItem = g;
+				cbxLCVMinor.SelectedItem = oldGroup;
 			}
 			else
 			{
