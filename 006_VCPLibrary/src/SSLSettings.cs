@@ -429,22 +429,22 @@ namespace VCPLibrary
             foreach (var chunk in dataChunks)
             {
                 int commandLength = fwCommandExtraSize + chunk.Length;
-                int prefWithoutKeyLength = startPrefixBytes.Length;
+                int prefixLength = startPrefixBytes.Length;
                 byte[] fwCommand = new byte[commandLength];
                 startPrefixBytes.CopyTo(fwCommand, 0);
 
                 // The length field is the chunk size plus 6; a full 512-byte chunk gives 518 =
                 // 0x0206, stored as 0x06, 0x02, in a 528-byte packet.
                 int lengthField = chunk.Length + 6;
-                int crcPos = prefWithoutKeyLength + 4 + chunk.Length;
+                int crcPos = prefixLength + 4 + chunk.Length;
 
-                fwCommand[prefWithoutKeyLength] = (byte)lengthField;
-                fwCommand[prefWithoutKeyLength + 1] = (byte)(lengthField >> 8);
+                fwCommand[prefixLength] = (byte)lengthField;
+                fwCommand[prefixLength + 1] = (byte)(lengthField >> 8);
 
-                fwCommand[prefWithoutKeyLength + 2] = (byte)id;
-                fwCommand[prefWithoutKeyLength + 3] = (byte)(id >> 8);
+                fwCommand[prefixLength + 2] = (byte)id;
+                fwCommand[prefixLength + 3] = (byte)(id >> 8);
 
-                chunk.CopyTo(fwCommand, prefWithoutKeyLength + 4);
+                chunk.CopyTo(fwCommand, prefixLength + 4);
 
                 ushort crc16x = (ushort)crc16(chunk);
                 fwCommand[crcPos] = (byte)(crc16x);
