@@ -102,11 +102,9 @@ namespace Common
 
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Exception err = e.Error;
-
             // If the work threw, result keeps its default value, so check the exception before
             // using it.
-            whenDone(result, err);
+            whenDone(result, e.Error);
 
             worker.DoWork -= worker_DoWork;
             worker.RunWorkerCompleted -= worker_RunWorkerCompleted;
