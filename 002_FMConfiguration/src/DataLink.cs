@@ -76,10 +76,10 @@ namespace FMConfiguration
                     if (rsp.Length < 8)
                         throw new InvalidPacketException();
 
-                    var rsp2 = new List<byte>(rsp);
+                    var rspList = new List<byte>(rsp);
                     // The length in bytes 5-6 counts the payload plus 3. For example, 512 means
                     // 509 payload bytes starting at offset 8.
-                    packetLength = LittleEndian.toInt(rsp2.GetRange(5, 2));
+                    packetLength = LittleEndian.toInt(rspList.GetRange(5, 2));
                     if (rsp[7] != packetIndex)
                         throw new InvalidPacketException();
 
@@ -88,7 +88,7 @@ namespace FMConfiguration
                     if (rsp.Length < 8 + packetLength)
                         throw new InvalidPacketException();
 
-                    packets.Add(rsp2.GetRange(8, packetLength));
+                    packets.Add(rspList.GetRange(8, packetLength));
                     // Progress reports the packet index against 100, not a share of a known total.
                     if (ProgressFeedback != null)
                         ProgressFeedback(this, new ProgressArgs(packetIndex, 100));
@@ -129,8 +129,8 @@ namespace FMConfiguration
 
                 // Commits all sent packets. The device has up to 60 s to answer, and byte 10 must
                 // read '0'.
-                byte[] rsp2 = communication.executeCommand(endRequestBytes, new ParserCfgSts(), 60000);
-                if (rsp2[9] != 0x31 || rsp2[10] != 0x30)
+                byte[] endRsp = communication.executeCommand(endRequestBytes, new ParserCfgSts(), 60000);
+                if (endRsp[9] != 0x31 || endRsp[10] != 0x30)
                     throw new WriteErrorException();
 
             } finally {

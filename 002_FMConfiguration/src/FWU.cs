@@ -86,8 +86,8 @@ namespace FMConfiguration {
 
         public String GetIMEI()
         {
-            var versionsParser = new ParserTextLine();
-            var responseBytes = communication.executeCommand("?imei\r\n", versionsParser, 5000);
+            var lineParser = new ParserTextLine();
+            var responseBytes = communication.executeCommand("?imei\r\n", lineParser, 5000);
             // Expects "IMEI:<value>". A reply with any other name gives null.
             var result = Encoding.ASCII.GetString(responseBytes).Split(new char[] { ':' });
             if (result[0].ToUpper() != "IMEI") return null;

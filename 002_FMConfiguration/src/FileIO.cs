@@ -47,12 +47,12 @@ namespace FMConfiguration
                         throw new ApplicationException("Invalid file");
 
                     length -= 3;
-                    var packets2 = new byte[length];
+                    var payload = new byte[length];
                     
-                    if (rs.Read(packets2, 0, length) < length)
+                    if (rs.Read(payload, 0, length) < length)
                         throw new ApplicationException("Invalid file");
                     
-                    packets.Add(packets2);
+                    packets.Add(payload);
                     expectedPkId++;
                 }
             }
@@ -70,10 +70,10 @@ namespace FMConfiguration
                 var pkId = new byte[]{ 0x01 };
                 foreach (var pk in packets)
                 {
-                    var pk2 = pk.ToArray();
-                    ws.Write(LittleEndian.toBytes(pk2.Length + 3, 2), 0, 2);
+                    var pkBytes = pk.ToArray();
+                    ws.Write(LittleEndian.toBytes(pkBytes.Length + 3, 2), 0, 2);
                     ws.Write(pkId, 0, 1);
-                    ws.Write(pk2, 0, pk2.Length);
+                    ws.Write(pkBytes, 0, pkBytes.Length);
                     pkId[0]++;
                 }
             }
