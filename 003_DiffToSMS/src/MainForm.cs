@@ -104,11 +104,11 @@ namespace DiffToSMS
         }
         private void showError(string message)
         {
-            var result = messageBoxHelper.msgBoxShow(this, message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            messageBoxHelper.msgBoxShow(this, message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         private void showWarning(string message)
         {
-            var result = messageBoxHelper.msgBoxShow(this, message, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            messageBoxHelper.msgBoxShow(this, message, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
         /// <summary>
         /// A full path, as the browse dialog gives, is opened from disk; any other name is looked up

@@ -22,12 +22,12 @@ namespace DiffToSMS
         static int[][] clusterIds;
 
         /// <summary>
-        /// For plot p in 1..4 and slot s in 0..39, each base set gives ids p*1000+s+base. For
+        /// For profile p in 1..4 and slot s in 0..39, each base set gives ids p*1000+s+base. For
         /// example, p=1, s=0 gives 1360, 1200, 1240, 1280, 1320.
         /// </summary>
         static ParamClusterGen()
         {
-            var plot = Enumerable.Range(1, 4);
+            var profiles = Enumerable.Range(1, 4);
             var slots = Enumerable.Range(0, 40);
             var ioIds = new int[][]
                     { 
@@ -36,7 +36,7 @@ namespace DiffToSMS
                     };
             clusterIds =
             (
-                from p  in plot
+                from p  in profiles
                 from ids in ioIds
                 from s  in slots
                 select ids.Select(id => p * 1000 + s + id).ToArray()
