@@ -372,35 +372,30 @@ namespace VCP
 		/// </summary>
 		private unsafe void CustomIgnition_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			int num1 = checkBox_DIN1.Checked ? 1 : 0;
-			int num2 = checkBox_DIN2.Checked ? 2 : 0;
-			int num3 = checkBox_DIN3.Checked ? 4 : 0;
-			int num4 = checkBox_DIN4.Checked ? 8 : 0;
-			int num5 = checkBox_MovSens.Checked ? 16 : 0;
-			int num6 = checkBox_PowerSupply.Checked ? 32 : 0;
-			int num7 = checkBox_RPM.Checked ? 64 : 0;
-			int num8 = checkBox_WheelSpeed.Checked ? 128 : 0;
-			int num9 = checkBox_GPSSpeed.Checked ? 256 : 0;
-			int num10 = checkBox_StateDuration.Checked ? 512 : 0;
-			int num11 = rbOR.Checked ? 1024 : 0;
-			int num12 = cbCANignition.Checked ? 0x800 : 0;
-			int num13 = cbxCLspeed.Checked ? 0x1000 : 0;
-			int num14 = cbxCLignition.Checked ? 0x2000 : 0;
+			int din1 = checkBox_DIN1.Checked ? 1 : 0;
+			int din2 = checkBox_DIN2.Checked ? 2 : 0;
+			int din3 = checkBox_DIN3.Checked ? 4 : 0;
+			int din4 = checkBox_DIN4.Checked ? 8 : 0;
+			int movementSensor = checkBox_MovSens.Checked ? 16 : 0;
+			int powerSupply = checkBox_PowerSupply.Checked ? 32 : 0;
+			int rpm = checkBox_RPM.Checked ? 64 : 0;
+			int wheelSpeed = checkBox_WheelSpeed.Checked ? 128 : 0;
+			int gpsSpeed = checkBox_GPSSpeed.Checked ? 256 : 0;
+			int stateDuration = checkBox_StateDuration.Checked ? 512 : 0;
+			int orLogic = rbOR.Checked ? 1024 : 0;
+			int canIgnition = cbCANignition.Checked ? 0x800 : 0;
+			int clSpeed = cbxCLspeed.Checked ? 0x1000 : 0;
+			int clIgnition = cbxCLignition.Checked ? 0x2000 : 0;
 			// Bit 0x4000 is never set here, so it is always written as zero.
-			int num15 = checkBox_OBD_PIN1.Checked ? 0x8000 : 0;
+			int obdPin1 = checkBox_OBD_PIN1.Checked ? 0x8000 : 0;
 			byte* profile = (byte*) Module1.profile_for_config;
-			*((short*) (profile + 2012)) = (short) (num1 | num2 | num3 | num4 | num5 | num6 | num7 | num8 | num9 | num10 | num11 | num12 | num13 | num14 | num15);
-			Decimal num16 = numericUpDown_GPSSpeed.Value;
+			*((short*) (profile + 2012)) = (short) (din1 | din2 | din3 | din4 | movementSensor | powerSupply | rpm | wheelSpeed | gpsSpeed | stateDuration | orLogic | canIgnition | clSpeed | clIgnition | obdPin1);
 			// The GPS speed is limited to 5 to 250, so the byte cast keeps the value intact.
-			byte value1 = (byte) num16;
-			*(profile + 2022) = value1;
-			Decimal num17 = numericUpDown_PowerSupply.Value;
-			ushort num18 = (ushort) num17;
-			*((ushort*) (profile + 2014)) = num18;
+			*(profile + 2022) = (byte) numericUpDown_GPSSpeed.Value;
+			*((ushort*) (profile + 2014)) = (ushort) numericUpDown_PowerSupply.Value;
 			// RPM is stored times 8; the maximum of 8031 gives 64248, which still fits in a
 			// ushort.
-			ushort num19 = (ushort) (numericUpDown_RPM.Value * 8M);
-			*((ushort*) (profile + 2016)) = num19;
+			*((ushort*) (profile + 2016)) = (ushort) (numericUpDown_RPM.Value * 8M);
 			// Offset 2018 holds one of two encodings. When the wheel-speed box is visible, the
 			// value is stored times 256, so 250 gives 64000; otherwise it holds the raw CL speed
 			// of 0 to 255.
@@ -410,12 +405,9 @@ namespace VCP
 			}
 			else
 			{
-				Decimal num20 = nudCLspeed.Value;
-				*((ushort*) (profile + 2018)) = (ushort) num20;
+				*((ushort*) (profile + 2018)) = (ushort) nudCLspeed.Value;
 			}
-			Decimal num21 = numericUpDown_StateDuration.Value;
-			ushort num22 = (ushort) num21;
-			*((ushort*) (profile + 2020)) = num22;
+			*((ushort*) (profile + 2020)) = (ushort) numericUpDown_StateDuration.Value;
 		}
 
 		private void checkBox_PowerSupply_CheckedChanged(object sender, EventArgs e)
