@@ -150,7 +150,7 @@ namespace VCP
 			resources.ApplyResources((object) this.checkBox_StateDuration, "checkBox_StateDuration");
 			this.checkBox_StateDuration.Name = "checkBox_StateDuration";
 			this.checkBox_StateDuration.UseVisualStyleBackColor = true;
-			this.checkBox_StateDuration.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+			this.checkBox_StateDuration.CheckedChanged += new System.EventHandler(this.checkBox_StateDuration_CheckedChanged);
 			resources.ApplyResources((object) this.numericUpDown_StateDuration, "numericUpDown_StateDuration");
 			this.numericUpDown_StateDuration.Maximum = new decimal(new int[] { ushort.MaxValue, 0, 0, 0 });
 			this.numericUpDown_StateDuration.Name = "numericUpDown_StateDuration";
@@ -350,19 +350,19 @@ namespace VCP
 
 		private unsafe bool IsEnabledInCustomSleep(int index)
 		{
-			bool flag;
+			bool enabled;
 			byte* profile = (byte*) Module1.profile_for_config;
 			// A flag is read only when sleepMode is 3; the per-index byte at offset 1807 must
 			// equal exactly 1.
 			if (this.sleepMode == 3 && *(sbyte*) (profile + 1807 + index) == 1)
 			{
-				flag = true;
+				enabled = true;
 			}
 			else
 			{
-				flag = false;
+				enabled = false;
 			}
-			return flag;
+			return enabled;
 		}
 
 		/// <summary>
@@ -421,7 +421,7 @@ namespace VCP
 			this.UpdateWarning();
 		}
 
-		private void checkBox1_CheckedChanged(object sender, EventArgs e)
+		private void checkBox_StateDuration_CheckedChanged(object sender, EventArgs e)
 		{
 			this.numericUpDown_StateDuration.Enabled = this.checkBox_StateDuration.Checked;
 			// State duration does not affect CurrentWarning; this call only refreshes the label.
