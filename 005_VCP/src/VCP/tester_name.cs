@@ -30,18 +30,18 @@ namespace VCP
         {
             // Stays false until construction finishes, which tells the finally block whether
             // cleanup is needed.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(language);
                 this.InitializeComponent();
                 // Must run after InitializeComponent, because it writes to label2.
                 this.GetDefaultOrSavedDirectory();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -106,7 +106,6 @@ namespace VCP
             string currentDirectory = null;
             StreamWriter writer = null;
             StreamReader reader = null;
-            writer = null;
             currentDirectory = Directory.GetCurrentDirectory();
             try
             {
@@ -118,8 +117,7 @@ namespace VCP
                 if (!Directory.Exists(this.loadedPathFromResourceFile))
                 {
                     this.loadedPathFromResourceFile = currentDirectory;
-                    Color yellow = Color.Yellow;
-                    this.label2.BackColor = yellow;
+                    this.label2.BackColor = Color.Yellow;
                 }
             }
             catch (Exception)
@@ -128,8 +126,7 @@ namespace VCP
                 writer.WriteLine(currentDirectory);
                 writer.Close();
                 this.loadedPathFromResourceFile = currentDirectory;
-                Color color2 = Color.Yellow;
-                this.label2.BackColor = color2;
+                this.label2.BackColor = Color.Yellow;
             }
             this.label2.Text = this.loadedPathFromResourceFile;
         }
