@@ -10,8 +10,7 @@ public partial class Acc : Form
 		/// </summary>
 		private unsafe void checkBox1_CheckedChanged(object sender, EventArgs e)
 		{
-			bool @checked = this.checkBox1.Checked;
-			if (@checked)
+			if (this.checkBox1.Checked)
 			{
 				*(sbyte*)((byte*)Module1.profile_for_config + 224) = 1;
 			}
