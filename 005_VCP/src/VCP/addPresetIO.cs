@@ -274,10 +274,10 @@ namespace VCP
 				HW.Eco4,
 				HW.FmBaseFM1,
 				HW.FmFriends
-			}) ? 40 : 80);
+			}) ? 40 : Module1.IOSlots);
             for (int a = 0; a < target_product_io_count; a = a + 1)
             {
-                if (((ushort)Module1.profile_for_config->io[a].mask & 1) != 1)
+                if ((Module1.profile_for_config->io[a].mask & 1) != 1)
                 {
                     arrF.Add(a);
                 }
@@ -285,7 +285,7 @@ namespace VCP
                 {
                     foreach (autoIOfill.autoIOparamSet iopar in paramSetLocal)
                     {
-                        if ((ushort)Module1.profile_for_config->io[a].id == iopar.ioId)
+                        if (Module1.profile_for_config->io[a].id == iopar.ioId)
                         {
                             arrF.Add(a);
                         }
@@ -310,7 +310,7 @@ namespace VCP
 				HW.Eco4,
 				HW.FmBaseFM1,
 				HW.FmFriends
-			}) ? 40 : 80);
+			}) ? 40 : Module1.IOSlots);
             int countf_left = freeSlots.Count - checkedListBox1.CheckedItems.Count;
             lFreeSlotsCount.Text = countf_left.ToString() + "/" + sf_count_total;
             int allItemsCount = checkedListBox1.Items.Count;
