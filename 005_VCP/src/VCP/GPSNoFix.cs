@@ -171,7 +171,7 @@ namespace VCP
 			resources.ApplyResources(this.checkBox_EnableTimelessSend, "checkBox_EnableTimelessSend");
 			this.checkBox_EnableTimelessSend.Name = "checkBox_EnableTimelessSend";
 			this.checkBox_EnableTimelessSend.UseVisualStyleBackColor = true;
-			this.checkBox_EnableTimelessSend.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+			this.checkBox_EnableTimelessSend.CheckedChanged += new System.EventHandler(this.checkBox_EnableTimelessSend_CheckedChanged);
 			// 
 			// checkBox_CollectData
 			// 
@@ -415,7 +415,7 @@ namespace VCP
 		{
 		}
 
-		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
+		private void checkBox_EnableTimelessSend_CheckedChanged(object sender, System.EventArgs e)
 		{
 			showTimelessTrackingGroup(checkBox_EnableTimelessSend);
 		}
