@@ -56,11 +56,7 @@ namespace VCP
 		{
 			if (this.components != null)
 			{
-				global::System.IDisposable disposable = this.components;
-				if (disposable != null)
-				{
-					disposable.Dispose();
-				}
+				this.components.Dispose();
 			}
 		}
 

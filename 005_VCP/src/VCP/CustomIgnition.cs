@@ -77,7 +77,7 @@ namespace VCP
 		{
 			if (components != null)
 			{
-				((IDisposable) components).Dispose();
+				components.Dispose();
 			}
 		}
 

@@ -67,7 +67,7 @@ namespace VCP
 		{
 			if (components != null)
 			{
-				((global::System.IDisposable)components).Dispose();
+				components.Dispose();
 			}
 		}
 
