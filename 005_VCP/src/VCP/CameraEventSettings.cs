@@ -26,8 +26,6 @@ namespace VCP
         /// </summary>
         public CameraEventSettings(List<CameraEvents.eIOlist> listToAddArray, int portNo)
         {
-            CameraEvents.IOparamSet param;
-			CameraEvents.eIOlist listObject;
             CameraEvents c = null;
 
             try
@@ -35,12 +33,10 @@ namespace VCP
                 portNumberLocal = portNo;
                 c = new CameraEvents();
 
-                foreach (CameraEvents.eIOlist obj in listToAddArray)
+                foreach (CameraEvents.eIOlist listObject in listToAddArray)
                 {
-                    listObject = obj;
-                    foreach (CameraEvents.IOparamSet objParam in CameraEvents.getIOlist(listObject))
+                    foreach (CameraEvents.IOparamSet param in CameraEvents.getIOlist(listObject))
                     {
-                        param = objParam;
                         paramSetLocal.Add(param);
                     }
                 }
