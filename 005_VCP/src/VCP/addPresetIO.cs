@@ -65,8 +65,7 @@ namespace VCP
                             // with its id replaced. The preset list must not be empty here.
                             if (vin_io_present == false)
                             {
-                                int idd = preset_io_vin.Count;
-                                lcv_vin = preset_io_vin[idd - 1];
+                                lcv_vin = preset_io_vin[preset_io_vin.Count - 1];
                                 lcv_vin.ioId = id_to_fill;
                             }
 
