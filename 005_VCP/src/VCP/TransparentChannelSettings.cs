@@ -90,7 +90,6 @@ public partial class TransparentChannelSettings : System.Windows.Forms.Form
     }
 
     #region Dispose
-    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
     protected override void Dispose(bool disposing)
     {
         // base.Dispose runs in finally, so the form is still disposed if disposing the components

@@ -6,8 +6,6 @@ namespace VCP
     using System.Globalization;
     using System.IO;
     using System.Resources;
-    using System.Runtime.ExceptionServices;
-    using System.Runtime.InteropServices;
     using System.Threading;
     using System.Windows.Forms;
 
@@ -72,8 +70,7 @@ namespace VCP
             }
         }
 
-        [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             // Managed components are released only on an explicit Dispose. The base class is
             // disposed either way.
