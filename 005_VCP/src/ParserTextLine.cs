@@ -10,14 +10,14 @@ internal class ParserTextLine : Parser
 		this.receivedData = new Queue<byte>(512);
 		// Replaces the default CRLF set in the constructor. A null argument throws from GetString.
 		this.lineEndCharacters = ASCIIEncoding.ASCII.GetString(lineEndCharacters);
-		this.kazkas = "";
+		this.receivedText = "";
 	}
 
 	public ParserTextLine()
 	{
 		this.lineEndCharacters = "\r\n";
 		this.receivedData = new Queue<byte>(512);
-		this.kazkas = "";
+		this.receivedText = "";
 	}
 
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -40,8 +40,8 @@ internal class ParserTextLine : Parser
 			this.receivedData.Enqueue(dataByte);
 			// Kept as text so a multi-byte terminator split across bytes is still found, for
 			// example "\r" then "\n". The stored line includes the terminator.
-			this.kazkas += @string;
-			bool flag2 = this.kazkas.Contains(this.lineEndCharacters);
+			this.receivedText += @string;
+			bool flag2 = this.receivedText.Contains(this.lineEndCharacters);
 			if (flag2)
 			{
 				result = true;
@@ -86,5 +86,5 @@ internal class ParserTextLine : Parser
 
 	private Queue<byte> receivedData;
 
-	private string kazkas;
+	private string receivedText;
 }
