@@ -37,14 +37,12 @@ internal class ParserFwSend : Parser
 
 	public override ReadOperationResult getResult()
 	{
-		ReadOperationResult result = this.result;
-		return result;
+		return this.result;
 	}
 
 	public override byte[] GetReceivedData()
 	{
-		byte[] result = this.Data.ToArray();
-		return result;
+		return this.Data.ToArray();
 	}
 
 	private string receivedData;

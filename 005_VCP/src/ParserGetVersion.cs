@@ -53,8 +53,7 @@ internal class ParserGetVersion : Parser
 
 	public override byte[] GetReceivedData()
 	{
-		byte[] result = this.receivedData.ToArray();
-		return result;
+		return this.receivedData.ToArray();
 	}
 
 	private bool OK;

@@ -72,14 +72,12 @@ internal class ParserTextLine : Parser
 
 	public override byte[] GetReceivedData()
 	{
-		byte[] result = this.receivedData.ToArray();
-		return result;
+		return this.receivedData.ToArray();
 	}
 
 	public string GetReceivedLine()
 	{
-		string result = ASCIIEncoding.ASCII.GetString(this.receivedData.ToArray());
-		return result;
+		return ASCIIEncoding.ASCII.GetString(this.receivedData.ToArray());
 	}
 
 	private string lineEndCharacters;

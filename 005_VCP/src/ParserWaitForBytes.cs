@@ -89,8 +89,7 @@ internal class ParserWaitForBytes : Parser
 
 	public override byte[] GetReceivedData()
 	{
-		byte[] result = this.receivedData.ToArray();
-		return result;
+		return this.receivedData.ToArray();
 	}
 
 	private Queue<byte> receivedData;

@@ -25,8 +25,7 @@ internal class ParserWaitForNBytes : Parser
 		{
 			num = 0;
 		}
-		bool flag = num != 0;
-		return flag;
+		return num != 0;
 	}
 
 	public override ReadOperationResult getResult()
@@ -48,8 +47,7 @@ internal class ParserWaitForNBytes : Parser
 
 	public override byte[] GetReceivedData()
 	{
-		byte[] result = this.receivedData.ToArray();
-		return result;
+		return this.receivedData.ToArray();
 	}
 
 	private int expectedByteCount;
