@@ -114,9 +114,7 @@ namespace communications
 
 		public override string getPortName()
 		{
-			string result = this.mDriver.PortName;
-
-			return result;
+			return this.mDriver.PortName;
 		}
 
 
@@ -143,18 +141,14 @@ namespace communications
 
 		public override int BytesToRead()
 		{
-			int result = this.mDriver.BytesToRead;
-
-			return result;
+			return this.mDriver.BytesToRead;
 		}
 
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool IsOpen()
 		{
-			bool result = this.mDriver.IsOpen;
-
-			return result;
+			return this.mDriver.IsOpen;
 		}
 
 
@@ -176,9 +170,7 @@ namespace communications
 
 		public override byte ReadByte()
 		{
-			byte result = (byte)this.mDriver.ReadByte();
-
-			return result;
+			return (byte)this.mDriver.ReadByte();
 		}
 
 
