@@ -14,7 +14,7 @@ public class BiDictionary<K, V> : Dictionary<K, V>, IDisposable
     private Dictionary<V, K> backward;
     public new virtual V this[K key]
     {   // need to overwrite indexer in order to maintain backward[] 
-        get { V v = base[key]; return v; }
+        get { return base[key]; }
         // Overwriting an existing key also drops its old value from backward.
         set { V old; if (base.TryGetValue(key, out old)) backward.Remove(old); base[key] = value; backward[value] = key; }
     }
@@ -37,8 +37,7 @@ public class BiDictionary<K, V> : Dictionary<K, V>, IDisposable
     public K getKeyByValue(V v) 
     {
         // Throws KeyNotFoundException when no key holds this value.
-        K key = backward[v];
-        return key;
+        return backward[v];
     }
     private void releaseManaged() { }
     protected virtual void Dispose(bool disposing)

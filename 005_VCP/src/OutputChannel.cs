@@ -32,8 +32,7 @@ internal class OutputChannel
     /// </summary>
     public static Channel getChannel(int id)
     {
-        Channel result = (Channel)id;
-        return result;
+        return (Channel)id;
     }
 
     private IDictionary<Channel, string> geozoneChannels;
@@ -80,8 +79,7 @@ internal class OutputChannel
     }
     public List<Channel> getAllChannels()
     {
-        List<Channel> channelList = new List<Channel>(this.channelToName.Keys);
-        return channelList;
+        return new List<Channel>(this.channelToName.Keys);
     }
 
     /// <summary>
