@@ -10,10 +10,9 @@ internal class KVParser
 
     public KVParser()
     {
-        string str;
         this.regex = new Regex(@"([^:]+):\s?(\S+)");
         this.regexATT = new Regex(@"([^:]+),([^:]+),(.+);(\S+)");
-        this.separatorChars = (str = "\n").ToCharArray();
+        this.separatorChars = "\n".ToCharArray();
     }
 
     /// <summary>
@@ -22,38 +21,38 @@ internal class KVParser
     /// </summary>
     public Dictionary<string, string> parse(string text, bool afterTheThird)
     {
-        string[] strArray = null;
+        string[] lines = null;
         Dictionary<string, string> dictionary = null;
         Match match = null;
         string key = null;
-        string str4 = null;
-        string str5 = null;
-        string str6 = null;
+        string value = null;
+        string keyATT = null;
+        string valueATT = null;
         // Only '\n' splits lines, so any trailing '\r' stays in the captured text.
-        strArray = text.Split(this.separatorChars);
+        lines = text.Split(this.separatorChars);
         dictionary = new Dictionary<string, string>();
-        foreach (string str7 in strArray)
+        foreach (string line in lines)
         {
             if (!afterTheThird)
             {
-                match = this.regex.Match(str7);
+                match = this.regex.Match(line);
                 if (match.Success)
                 {
                     key = match.Groups[1].Value;
-                    str4 = match.Groups[2].Value;
+                    value = match.Groups[2].Value;
                     // A repeated key makes Add throw ArgumentException. Lines that don't match are
                     // ignored.
-                    dictionary.Add(key, str4);
+                    dictionary.Add(key, value);
                 }
             }
             else
             {
-                match = this.regexATT.Match(str7);
+                match = this.regexATT.Match(line);
                 if (match.Success)
                 {
-                    str5 = match.Groups[2].Value;
-                    str6 = match.Groups[3].Value;
-                    dictionary.Add(str5, str6);
+                    keyATT = match.Groups[2].Value;
+                    valueATT = match.Groups[3].Value;
+                    dictionary.Add(keyATT, valueATT);
                 }
             }
         }
@@ -65,8 +64,6 @@ internal class KVParser
     /// </summary>
     public Dictionary<string, string> parse(string text)
     {
-        Dictionary<string, string> dictionary = null;
-        dictionary = new Dictionary<string, string>();
         return this.parse(text, false);
     }
 }
