@@ -13,8 +13,7 @@ internal class VoltageParser
 
     public VoltageParser()
     {
-        string str;
-        this.separatorChars = (str = "\n").ToCharArray();
+        this.separatorChars = "\n".ToCharArray();
         this.regex = new Regex(@"([^:]+),([^:]+),(.+);(\S+)");
     }
 
@@ -25,27 +24,27 @@ internal class VoltageParser
     public unsafe void parse(volt_info_str* voltages, byte* text)
     {
         string input = null;
-        string[] strArray = null;
+        string[] lines = null;
         Dictionary<string, int> dictionary = null;
         Match match = null;
         string key = null;
-        string str4 = null;
+        string value = null;
         input = new string((sbyte*)text);
-        strArray = input.Split(this.separatorChars);
+        lines = input.Split(this.separatorChars);
         dictionary = new Dictionary<string, int>();
-        foreach (string str5 in strArray)
+        foreach (string line in lines)
         {
-            match = this.regex.Match(str5);
+            match = this.regex.Match(line);
             if (match.Success)
             {
                 // Group 2 is the key and group 3 the value. A line keyed "ERROR" is skipped.
                 key = match.Groups[2].Value;
-                str4 = match.Groups[3].Value;
+                value = match.Groups[3].Value;
                 if (!key.Equals("ERROR"))
                 {
                     // A key that appears twice makes Add throw ArgumentException. A non-numeric
                     // value makes Convert.ToInt32 throw FormatException.
-                    dictionary.Add(key, Convert.ToInt32(str4));
+                    dictionary.Add(key, Convert.ToInt32(value));
                 }
             }
         }
