@@ -176,16 +176,16 @@ internal partial class ConfigFile
 
 				while (propCount > 0)
 				{
-					byte[] address;
+					byte[] value;
 					// Each entry is a 2-byte id (low byte first), a 1-byte length and that many
 					// value bytes, e.g. 0x2C 0x01 0x02 gives id 300 with 2 bytes of value.
 					Int32 id = (remainderBytes[1] << 8) + remainderBytes[0];
-					Int32 leng = (Int32) remainderBytes[2];
-					address = new byte[leng];
-					remainderBytes.CopyTo(3, address, 0, leng);
+					Int32 leng = remainderBytes[2];
+					value = new byte[leng];
+					remainderBytes.CopyTo(3, value, 0, leng);
 					remainderBytes.RemoveRange(0, leng + 3);
 					// A repeated id keeps the last value read.
-					this.SetElement(id, address);
+					this.SetElement(id, value);
 					
 					propCount--;
 				}
