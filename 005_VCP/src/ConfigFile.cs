@@ -214,8 +214,7 @@ internal partial class ConfigFile
 		// The count comes from the packed form in Raw, so it follows whatever Raw produces at call
 		// time.
 		ConfigAppLayer ca = new ConfigAppLayer();
-		RawParameterCollection rawConfiguration = Raw;
-		return ca.CountPackets(rawConfiguration);
+		return ca.CountPackets(Raw);
 	}
 
 	/// <summary>
