@@ -19,8 +19,6 @@ internal class GeozoneBorderParameter : GeozoneParameter
     {
         m_entering = false;
         m_leaving = false;
-
-        GeozoneBorderParameter gp = new GeozoneBorderParameter( 0x00 );
     }
 
     /// <summary>
