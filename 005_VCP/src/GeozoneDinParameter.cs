@@ -93,7 +93,7 @@ internal class GeozoneDinParameter : GeozoneParameter
             }
 
             if ( enable )
-                value |= (ushort)1;
+                value |= 1;
 
             return value;
         }
