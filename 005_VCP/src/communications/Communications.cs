@@ -104,7 +104,7 @@ namespace communications
 			this.parserDictionaryMutex.WaitOne();
 			this.WaitingParsers.Add(parser, autoResetEvent);
 			this.parserDictionaryMutex.ReleaseMutex();
-			ReadOperationResult readOperationResult2;
+			ReadOperationResult result;
 			try
 			{
 				this.portErrorSet = false;
@@ -116,21 +116,21 @@ namespace communications
 					bool flag2 = this.portErrorSet;
 					if (flag2)
 					{
-						readOperationResult2 = new ReadOperationResult(ReadOperationResult.Result.PORT_ERROR);
+						result = new ReadOperationResult(ReadOperationResult.Result.PORT_ERROR);
 					}
 					else
 					{
-						readOperationResult2 = parser.getResult();
+						result = parser.getResult();
 					}
 				}
 				else
 				{
-					readOperationResult2 = new ReadOperationResult(ReadOperationResult.Result.TIMEOUT);
+					result = new ReadOperationResult(ReadOperationResult.Result.TIMEOUT);
 				}
 			}
 			catch (Exception)
 			{
-				readOperationResult2 = new ReadOperationResult(ReadOperationResult.Result.INTERNAL_ERROR);
+				result = new ReadOperationResult(ReadOperationResult.Result.INTERNAL_ERROR);
 			}
 			finally
 			{
@@ -141,7 +141,7 @@ namespace communications
 				this.parserDictionaryMutex.ReleaseMutex();
 				autoResetEvent.Close();
 			}
-			return readOperationResult2;
+			return result;
 		}
 
 		/// <summary>
@@ -157,7 +157,6 @@ namespace communications
 
 		public virtual ReadOperationResult Command(byte[] writeData, Parser parser, int timeoutMs)
 		{
-			ReadOperationResult readOperationResult;
 			AutoResetEvent autoResetEvent = null;
 			autoResetEvent = new AutoResetEvent(false);
 			// The parser is registered before writing, so a reply that arrives immediately still
@@ -165,7 +164,7 @@ namespace communications
 			this.parserDictionaryMutex.WaitOne();
 			this.WaitingParsers.Add(parser, autoResetEvent);
 			this.parserDictionaryMutex.ReleaseMutex();
-			ReadOperationResult readOperationResult2;
+			ReadOperationResult result;
 			try
 			{
 				Thread.Sleep(10);
@@ -183,21 +182,21 @@ namespace communications
 					bool flag3 = this.portErrorSet;
 					if (flag3)
 					{
-						readOperationResult2 = new ReadOperationResult(ReadOperationResult.Result.PORT_ERROR);
+						result = new ReadOperationResult(ReadOperationResult.Result.PORT_ERROR);
 					}
 					else
 					{
-						readOperationResult2 = parser.getResult();
+						result = parser.getResult();
 					}
 				}
 				else
 				{
-					readOperationResult2 = new ReadOperationResult(ReadOperationResult.Result.TIMEOUT);
+					result = new ReadOperationResult(ReadOperationResult.Result.TIMEOUT);
 				}
 			}
 			catch (Exception)
 			{
-				readOperationResult2 = new ReadOperationResult(ReadOperationResult.Result.INTERNAL_ERROR);
+				result = new ReadOperationResult(ReadOperationResult.Result.INTERNAL_ERROR);
 			}
 			finally
 			{
@@ -206,8 +205,7 @@ namespace communications
 				this.parserDictionaryMutex.ReleaseMutex();
 				autoResetEvent.Close();
 			}
-			readOperationResult = readOperationResult2;
-			return readOperationResult;
+			return result;
 		}
 
 		public ReadOperationResult Command(string commandString, Parser parser, int timeoutMs)
