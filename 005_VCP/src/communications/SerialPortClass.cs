@@ -97,11 +97,9 @@ namespace communications
 
 		public override void setPortName(string name)
 		{
-			bool flag = true;
-
 			// A null or empty name falls back to COM1 instead of reaching SerialPort, which throws
 			// on it.
-			if (string.IsNullOrEmpty(name) == flag)
+			if (string.IsNullOrEmpty(name))
 			{
 				this.mDriver.PortName = "COM1";
 			}
