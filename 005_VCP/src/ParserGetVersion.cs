@@ -38,9 +38,8 @@ internal class ParserGetVersion : Parser
 	public override ReadOperationResult getResult()
 	{
 		// Reports TIMEOUT when "VERSIONS:" was seen and ERROR_Result when it was not.
-		bool ok = this.OK;
 		ReadOperationResult result;
-		if (ok)
+		if (this.OK)
 		{
 			result = new ReadOperationResult(ReadOperationResult.Result.TIMEOUT);
 		}

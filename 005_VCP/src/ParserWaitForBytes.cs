@@ -74,9 +74,8 @@ internal class ParserWaitForBytes : Parser
 
 	public override ReadOperationResult getResult()
 	{
-		bool ok = this.OK;
 		ReadOperationResult result;
-		if (ok)
+		if (this.OK)
 		{
 			result = new ReadOperationResult(ReadOperationResult.Result.SUCCESS);
 		}
