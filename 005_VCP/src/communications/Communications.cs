@@ -110,11 +110,9 @@ namespace communications
 				this.portErrorSet = false;
 				// A false return means the event was not signalled within timeoutMs, which becomes
 				// TIMEOUT. A set portErrorSet overrides the parser's own result.
-				bool flag = autoResetEvent.WaitOne(timeoutMs, false);
-				if (flag)
+				if (autoResetEvent.WaitOne(timeoutMs, false))
 				{
-					bool flag2 = this.portErrorSet;
-					if (flag2)
+					if (this.portErrorSet)
 					{
 						result = new ReadOperationResult(ReadOperationResult.Result.PORT_ERROR);
 					}
@@ -170,17 +168,14 @@ namespace communications
 				Thread.Sleep(10);
 				// An empty array sends nothing, and the call then behaves like Execute. A failed
 				// write ends as INTERNAL_ERROR, and the parser is unregistered below.
-				bool flag = writeData.Length > 0;
-				if (flag)
+				if (writeData.Length > 0)
 				{
 					this.Write(writeData, 0, writeData.Length);
 				}
 				this.portErrorSet = false;
-				bool flag2 = autoResetEvent.WaitOne(timeoutMs, false);
-				if (flag2)
+				if (autoResetEvent.WaitOne(timeoutMs, false))
 				{
-					bool flag3 = this.portErrorSet;
-					if (flag3)
+					if (this.portErrorSet)
 					{
 						result = new ReadOperationResult(ReadOperationResult.Result.PORT_ERROR);
 					}
@@ -213,8 +208,7 @@ namespace communications
 			ReadOperationResult readOperationResult;
 			// A null or empty command only waits. Otherwise characters outside ASCII are encoded
 			// as '?'.
-			bool flag = string.IsNullOrEmpty(commandString);
-			if (flag)
+			if (string.IsNullOrEmpty(commandString))
 			{
 				byte[] array = new byte[0];
 				readOperationResult = this.Command(array, parser, timeoutMs);
@@ -249,8 +243,7 @@ namespace communications
 			// Copying to a local means a removal between the null check and the call cannot leave
 			// a null delegate to invoke.
 			dataHandler = this.rxEventHandlers;
-			bool flag = dataHandler != null;
-			if (flag)
+			if (dataHandler != null)
 			{
 				dataHandler();
 			}
