@@ -18,17 +18,14 @@ namespace VCP
     {
         public Form1()
         {
-            string str1, str3;
+            string configFileText, firmwareText;
             String[] allDeviceNames;
-            String str0 = null;
+            String diffFileText = null;
             StreamWriter settingsFile = null;
             StreamReader myReadStream = null;
             bool dispose = false;
 
 			allDeviceNames = null;
-			str1   = null;
-			str0   = null;
-			str3   = null;
             
 			try
 			{
@@ -88,18 +85,18 @@ namespace VCP
                 HardwareVersion.SetDeviceName(HW.TCO_4, allDeviceNames[4]);
                 HardwareVersion.SetDeviceName(HW.PLUG_4, allDeviceNames[3]);
 
-				str1 = rm.GetString("ConfigurationFile");
-                str0 = rm.GetString("DiffFile");
-                str3 = rm.GetString("Firmware");
+				configFileText = rm.GetString("ConfigurationFile");
+                diffFileText = rm.GetString("DiffFile");
+                firmwareText = rm.GetString("Firmware");
 
             	// Each filter has the form "Description (*.ext)|*.ext", built from the device
             	// names set above, so these lines must run after SetDeviceName. Dictionary.Add
             	// throws if a model key is already present.
-            	configFileFilters.Add(HW.ECO_4, str1 + " " + HardwareVersion.GetDeviceName(HW.ECO_4) + " (*.fe4c)|*.fe4c");
-                configFileFilters.Add(HW.ECO_4S, str1 + " " + HardwareVersion.GetDeviceName(HW.ECO_4S) + " (*.fk4c)|*.fk4c");
-                configFileFilters.Add(HW.PRO_4, str1 + " " + HardwareVersion.GetDeviceName(HW.PRO_4) + " (*.fp4c)|*.fp4c");
-                configFileFilters.Add(HW.LCV_4, str1 + " " + HardwareVersion.GetDeviceName(HW.LCV_4) + " (*.ft4c)|*.ft4c");
-                configFileFilters.Add(HW.TCO_4, str1 + " " + HardwareVersion.GetDeviceName(HW.TCO_4) + " (*.fl4c)|*.fl4c");
+            	configFileFilters.Add(HW.ECO_4, configFileText + " " + HardwareVersion.GetDeviceName(HW.ECO_4) + " (*.fe4c)|*.fe4c");
+                configFileFilters.Add(HW.ECO_4S, configFileText + " " + HardwareVersion.GetDeviceName(HW.ECO_4S) + " (*.fk4c)|*.fk4c");
+                configFileFilters.Add(HW.PRO_4, configFileText + " " + HardwareVersion.GetDeviceName(HW.PRO_4) + " (*.fp4c)|*.fp4c");
+                configFileFilters.Add(HW.LCV_4, configFileText + " " + HardwareVersion.GetDeviceName(HW.LCV_4) + " (*.ft4c)|*.ft4c");
+                configFileFilters.Add(HW.TCO_4, configFileText + " " + HardwareVersion.GetDeviceName(HW.TCO_4) + " (*.fl4c)|*.fl4c");
                 defaultConfigNames.Add(HW.ECO_4, "Default_Eco4.fe4c");
                 defaultConfigNames.Add(HW.ECO_4S, "Default_Eco4s.fk4c");
                 defaultConfigNames.Add(HW.PRO_4, "Default_Pro4.fp4c");
@@ -109,23 +106,23 @@ namespace VCP
                 defaultConfigNames.Add(HW.TCO_4, "Default_Lcv.fl4c");
                 defaultConfigNames.Add(HW.PLUG_4, "Default_Plug4.fo4c");
 
-                diffFileFilters.Add(HW.ECO_4, str0 + " " + HardwareVersion.GetDeviceName(HW.ECO_4) + " (*.fe4d)|*.fe4d");
-                diffFileFilters.Add(HW.ECO_4S, str0 + " " + HardwareVersion.GetDeviceName(HW.ECO_4S) + " (*.fk4d)|*.fk4d");
-                diffFileFilters.Add(HW.PRO_4, str0 + " " + HardwareVersion.GetDeviceName(HW.PRO_4) + " (*.fp4d)|*.fp4d");
-                diffFileFilters.Add(HW.LCV_4, str0 + " " + HardwareVersion.GetDeviceName(HW.LCV_4) + " (*.ft4d)|*.ft4d");
-                diffFileFilters.Add(HW.TCO_4, str0 + " " + HardwareVersion.GetDeviceName(HW.TCO_4) + " (*.fl4d)|*.fl4d");
+                diffFileFilters.Add(HW.ECO_4, diffFileText + " " + HardwareVersion.GetDeviceName(HW.ECO_4) + " (*.fe4d)|*.fe4d");
+                diffFileFilters.Add(HW.ECO_4S, diffFileText + " " + HardwareVersion.GetDeviceName(HW.ECO_4S) + " (*.fk4d)|*.fk4d");
+                diffFileFilters.Add(HW.PRO_4, diffFileText + " " + HardwareVersion.GetDeviceName(HW.PRO_4) + " (*.fp4d)|*.fp4d");
+                diffFileFilters.Add(HW.LCV_4, diffFileText + " " + HardwareVersion.GetDeviceName(HW.LCV_4) + " (*.ft4d)|*.ft4d");
+                diffFileFilters.Add(HW.TCO_4, diffFileText + " " + HardwareVersion.GetDeviceName(HW.TCO_4) + " (*.fl4d)|*.fl4d");
 
-                firmwareFileFilters.Add(HW.ECO_4, str3 + " (*.efwe4)|*.efwe4");
-                firmwareFileFilters.Add(HW.ECO_4S, str3 + " (*.efwk4)|*.efwk4");
-                firmwareFileFilters.Add(HW.PRO_4, str3 + " (*.efwp4)|*.efwp4");
-                firmwareFileFilters.Add(HW.LCV_4, str3 + " (*.efwt4)|*.efwt4");
-                firmwareFileFilters.Add(HW.TCO_4, str3 + " (*.efwl4)|*.efwl4");
+                firmwareFileFilters.Add(HW.ECO_4, firmwareText + " (*.efwe4)|*.efwe4");
+                firmwareFileFilters.Add(HW.ECO_4S, firmwareText + " (*.efwk4)|*.efwk4");
+                firmwareFileFilters.Add(HW.PRO_4, firmwareText + " (*.efwp4)|*.efwp4");
+                firmwareFileFilters.Add(HW.LCV_4, firmwareText + " (*.efwt4)|*.efwt4");
+                firmwareFileFilters.Add(HW.TCO_4, firmwareText + " (*.efwl4)|*.efwl4");
 
                 // PLUG_4 gets its config, diff and firmware filters here rather than with the
                 // other models. Its default config name is set above.
-                configFileFilters.Add(HW.PLUG_4, str1 + " " + HardwareVersion.GetDeviceName(HW.PLUG_4) + " (*.fo4c)|*.fo4c");
-                diffFileFilters.Add(HW.PLUG_4, str0 + " " + HardwareVersion.GetDeviceName(HW.PLUG_4) + " (*.fo4d)|*.fo4d");
-                firmwareFileFilters.Add(HW.PLUG_4, str3 + " (*.efwo4)|*.efwo4");
+                configFileFilters.Add(HW.PLUG_4, configFileText + " " + HardwareVersion.GetDeviceName(HW.PLUG_4) + " (*.fo4c)|*.fo4c");
+                diffFileFilters.Add(HW.PLUG_4, diffFileText + " " + HardwareVersion.GetDeviceName(HW.PLUG_4) + " (*.fo4d)|*.fo4d");
+                firmwareFileFilters.Add(HW.PLUG_4, firmwareText + " (*.efwo4)|*.efwo4");
 
                 firmwareNames.Add(HW.ECO_4, "FMEco4.efwe4");
                 firmwareNames.Add(HW.PRO_4, "FMPro4.efwp4");
