@@ -86,7 +86,7 @@ public unsafe class VCPOwnDialogTests
     [Fact]
     public void GPSNoFix_ShowsAndKeepsGSMTracking()
     {
-        Module1.eo = true;
+        Module1.gsmTrackingEnabled = true;
         using (var form = new GPSNoFix(rm))
         {
             form.Show();
@@ -95,7 +95,7 @@ public unsafe class VCPOwnDialogTests
             tracking.Checked = false;
             form.Close();
         }
-        Assert.False(Module1.eo);
+        Assert.False(Module1.gsmTrackingEnabled);
     }
 
     [Fact]

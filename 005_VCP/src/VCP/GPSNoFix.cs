@@ -343,18 +343,18 @@ namespace VCP
 			//Change enable state of gsmtrackingGroup depending on checkbox checked state.
 			showGSMtrackingGroup(checkBox_EnableGSMTracking);
 			//dataIncreasewarning
-			if (checkBox_EnableGSMTracking.Checked == true && !Module1.eo)
+			if (checkBox_EnableGSMTracking.Checked == true && !Module1.gsmTrackingEnabled)
 			{
 				// The data-use warning appears once when tracking is switched on. The flag stops
 				// repeats while it stays on.
 				messageBoxHelperCPP.msgBoxShow(this, rm.GetString("WarningDataIncrease"), rm.GetString("Warning"),System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Exclamation);
-				Module1.eo = true;
+				Module1.gsmTrackingEnabled = true;
 			}
-			else if (checkBox_EnableGSMTracking.Checked == false && Module1.eo)
+			else if (checkBox_EnableGSMTracking.Checked == false && Module1.gsmTrackingEnabled)
 			{
 				// Clearing the flag on uncheck means the warning shows again the next time
 				// tracking is enabled.
-				Module1.eo = false;
+				Module1.gsmTrackingEnabled = false;
 			}
 		}
 
@@ -393,7 +393,7 @@ namespace VCP
 
 
 		/// <summary>
-		/// Lists the time sync modes, shows GSM tracking as Module1.eo keeps it (set while the box
+		/// Lists the time sync modes, shows GSM tracking as Module1.gsmTrackingEnabled keeps it (set while the box
 		/// is checked, so no warning again) and sets the groups' enabled states. The code keeps
 		/// the other values nowhere, so they start from their defaults.
 		/// </summary>
@@ -402,13 +402,13 @@ namespace VCP
 			foreach (string mode in itemMap.Values)
 				comboBox_TimeSync.Items.Add(mode);
 			comboBox_TimeSync.SelectedIndex = 0;
-			checkBox_EnableGSMTracking.Checked = Module1.eo;
+			checkBox_EnableGSMTracking.Checked = Module1.gsmTrackingEnabled;
 			showTimelessTrackingGroup(checkBox_EnableTimelessSend);
 			showGSMtrackingGroup(checkBox_EnableGSMTracking);
 		}
 
 		/// <summary>
-		/// Module1.eo already follows the GSM tracking box; the code names no place for the other
+		/// Module1.gsmTrackingEnabled already follows the GSM tracking box; the code names no place for the other
 		/// values.
 		/// </summary>
 		private void GPSNoFix_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)

@@ -51,7 +51,7 @@ namespace VCP
         public static int tacho_read_taken, card_read_taken, Optitemp_taken, got_control;
         public static bool forceSaveCFGAfterGetCFG;
         /// <summary>The GSM tracking data warning has been shown (GPSNoFix).</summary>
-        public static bool eo;
+        public static bool gsmTrackingEnabled;
 
         private static profile* allocProfiles()
         {
