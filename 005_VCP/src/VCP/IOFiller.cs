@@ -26,21 +26,19 @@ namespace VCP
 
 		public unsafe void AddIO(ushort id, Trigger trigger, bool highPriority, int average)
 		{
-			int num = Module1.IOSlotCount();
+			int slotCount = Module1.IOSlotCount();
 			// Entries at or past the limit are dropped silently, and index does not advance.
-			bool flag = index >= num;
-			if (!flag)
+			if (index < slotCount)
 			{
 				prof->io[index].id = id;
-				ushort num2 = (ushort)trigger;
+				ushort mask = (ushort)trigger;
 				// Bit 0 marks the slot as used; bit 1 adds high priority.
-				num2 |= 1;
-				bool flag2 = highPriority;
-				if (flag2)
+				mask |= 1;
+				if (highPriority)
 				{
-					num2 |= 2;
+					mask |= 2;
 				}
-				prof->io[index].mask = num2;
+				prof->io[index].mask = mask;
 				prof->io[index].average = average;
 				index++;
 			}
