@@ -61,8 +61,7 @@ namespace VCP
 
         public static string getAppName()
         {
-            string resourceName = "Configurator";
-            return rm.GetString(resourceName);
+            return rm.GetString("Configurator");
         }
     }
 }

@@ -74,8 +74,7 @@ namespace VCP
 			// text makes int.Parse throw.
 			string number = iName.Substring(rm.GetString(Name).Length);
 			// Reverses the numbering, e.g. "<name> 3" with base 500 gives id 502.
-			int num = int.Parse(number.Trim()) + Id - 1;
-			return num;
+			return int.Parse(number.Trim()) + Id - 1;
 		}
 	}
 }

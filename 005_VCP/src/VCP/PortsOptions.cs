@@ -24,8 +24,7 @@ namespace VCP
 		/// themselves are shared.
 		/// </summary>
 		public virtual object Clone() {
-			var result = new PortsOptions(new HashSet<Port>(Ports), new HashSet<Option>(Options), new HashSet<string>(Conflicts));
-			return result;
+			return new PortsOptions(new HashSet<Port>(Ports), new HashSet<Option>(Options), new HashSet<string>(Conflicts));
 		}
 	}
 }
