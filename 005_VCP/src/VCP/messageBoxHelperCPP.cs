@@ -11,9 +11,8 @@ namespace VCP
                                              MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             DialogResult result;
-            DialogCenteringService centeringService = null;
 
-            using (centeringService = new DialogCenteringService(owner))
+            using (new DialogCenteringService(owner))
             //show the messagebox as normal
             result = System.Windows.Forms.MessageBox.Show(owner, text, caption, buttons, icon);
 
