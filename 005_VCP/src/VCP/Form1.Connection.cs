@@ -38,8 +38,7 @@ namespace VCP
 			}
 			catch(Exception){}
 			label_SIMStatus.Text = "-----------";
-			Color col = Color.Transparent;
-			label_SIMStatus.BackColor = col;
+			label_SIMStatus.BackColor = Color.Transparent;
 			ConnectButtonText(rm.GetString("Connect"),false);
 			label9.Visible = label79.Visible = false; 
 			// Fields locked by the previous device's plockinfo must be re-enabled, or the next
@@ -102,7 +101,7 @@ namespace VCP
 		/// </summary>
 		public virtual event PropertyChangedEventHandler PropertyChanged;
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			PropertyChangedEventHandler propertyChanged = null;
 			// The delegate is copied to a local so that a handler unsubscribing between the null
@@ -110,15 +109,14 @@ namespace VCP
 			propertyChanged = this.PropertyChanged;
 			if (propertyChanged != null)
 			{
-				propertyChanged(value0, value1);
+				propertyChanged(sender, e);
 			}
 		}
 		#endregion INICIALIZATION_SPECIFIC
 		#region VARIOUS_PROPERTIES
 		public virtual string StatusMessage {
 			get {
-				string ret = tssl_Text.Text;
-				return ret;
+				return tssl_Text.Text;
 			}
 			set {
 				UpdateStatus(value);
@@ -129,8 +127,7 @@ namespace VCP
 			get
 			{
 				// SSL is offered only over TCP, whatever the device reports.
-				bool ret = (ssl1Available && IsTCP) ? true : false;
-				return ret;
+				return ssl1Available && IsTCP;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
@@ -144,8 +141,7 @@ namespace VCP
 		{
 			get
 			{
-				bool ret = (ssl2Available && IsTCP) ? true : false;
-				return ret;
+				return ssl2Available && IsTCP;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
@@ -160,8 +156,7 @@ namespace VCP
 			get
 			{
 				// Client authentication only makes sense when at least one SSL channel is enabled.
-				bool ret = (sslClientAuthAvailable && (SSL1Enabled || SSL2Enabled)) ? true:false;
-				return ret;
+				return sslClientAuthAvailable && (SSL1Enabled || SSL2Enabled);
 			}
 			[param: MarshalAs(UnmanagedType.U1)]//it is generated implicitly if property is bool
 			set
@@ -176,8 +171,7 @@ namespace VCP
 			get
 			{
 				// The protocol cannot be changed while either SSL channel is enabled.
-				bool ret = (protocolSelectionEnabled && !SSL1Enabled && !SSL2Enabled) ? true : false;
-				return ret;
+				return protocolSelectionEnabled && !SSL1Enabled && !SSL2Enabled;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]//it is generated implicitly if property is bool
 			set
@@ -230,7 +224,6 @@ namespace VCP
 		/// <returns>bootloader sign</returns>
 		private string nameToBootloaderSign()
 		{
-			string sign;
 			string tmp=null;
 			string key=null;
 			tmp = "";
@@ -247,9 +240,7 @@ namespace VCP
 				}
 			}
 
-			sign = key;
-
-			return sign;
+			return key;
 		}
 		/// <summary>
 		/// Handle click over SIM operator name
@@ -310,25 +301,25 @@ namespace VCP
 		private string[] GetVersions(byte[] data)
 		{
 			string[] result;
-			string[] temp;
+			string[] pieces;
 			string versionsOriginal=null;
 			result = null;
-			temp = null;
+			pieces = null;
 			versionsOriginal = Encoding.ASCII.GetString(data);
 			
-			temp = versionsOriginal.Split(new char[]{'\r'});
+			pieces = versionsOriginal.Split(new char[]{'\r'});
 			result = new string[1];
 			// The reply needs a first line holding "VERSIONS:" and at least four CR-separated
 			// pieces. The first and last pieces are skipped, so N pieces yield N-2 versions. For
 			// example, "VERSIONS:\rA: 1\rB: 2\r" gives ["1","2"]. Any other reply returns a
 			// one-element array holding null.
-			if(temp.Length > 3 && temp[0].Contains("VERSIONS:"))	{
-				result = new string[temp.Length - 2];
-				for(int counter = 1;counter < temp.Length - 1;++counter){ //1 and length - 1 bacause of extra enter chars in messages
-					string[] tmp = temp[counter].Split(new char[]{':'});
-					// Each middle line must contain a ':'; a line without one makes tmp[1] throw
+			if(pieces.Length > 3 && pieces[0].Contains("VERSIONS:"))	{
+				result = new string[pieces.Length - 2];
+				for(int counter = 1;counter < pieces.Length - 1;++counter){ //1 and length - 1 bacause of extra enter chars in messages
+					string[] fields = pieces[counter].Split(new char[]{':'});
+					// Each middle line must contain a ':'; a line without one makes fields[1] throw
 					// IndexOutOfRangeException. Spaces are stripped, so "BL: 1.2" becomes "1.2".
-					result[(counter-1)] = tmp[1].Replace(" ","");
+					result[(counter-1)] = fields[1].Replace(" ","");
 				}
 			}
 			return result;
@@ -365,7 +356,6 @@ namespace VCP
 		/// </summary>
 		private void bConnect_Click(object sender,System.EventArgs e)
 		{
-			const bool fakeTrue = true; // to suppress warning CS0162
 			string keyServiceFWFM3600 = "00.03.43.00";
 			string keyServiceFWFM5700 = "00.03.43.00";
 			string keyServiceFWFM3100 = "00.02.33.00";
@@ -451,9 +441,7 @@ namespace VCP
 						} //IsOpen
 						else
 							throw new ApplicationException();
-						// Compared with a const true so that the compatibility block is not
-						// flagged as unreachable code when the setting is a constant.
-						if(fakeTrue == this.checkForFWCFGcompatibility)
+						if(this.checkForFWCFGcompatibility)
 						{
 							string keyServiceFW;
 							string[] partsKeyFW,partsFW;
@@ -644,7 +632,7 @@ namespace VCP
 			String enumName=null;
 			// The resource key is "SIM" plus the enum name, so every Status value needs a matching
 			// resource string or the label becomes null.
-			enumName = "SIM"+((VCPLibrary.SIMCard.Status)status).ToString();
+			enumName = "SIM"+status.ToString();
 			label_SIMStatus.Text = this.rm.GetString(enumName);
 			
 			if(status == VCPLibrary.SIMCard.Status.Ready){
@@ -652,12 +640,10 @@ namespace VCP
 				// Once the SIM is Ready, clicking the status no longer reruns the check; in the
 				// other states a click reruns it.
 				this.simStatusClickable = false;
-				Color color = Color.LightGreen;
-				label_SIMStatus.BackColor = color;
+				label_SIMStatus.BackColor = Color.LightGreen;
 			}
 			else{
-				Color col = Color.Salmon;
-				label_SIMStatus.BackColor = col;
+				label_SIMStatus.BackColor = Color.Salmon;
 				this.simStatusClickable = true;
 			}
 		}
@@ -901,7 +887,6 @@ namespace VCP
 		/// </summary>
 		private void bSendFW_Click(object sender,System.EventArgs e)
 		{
-			const bool fakeTrue = true; // to suppress warning CS0162
 			string[] fwversion = null;
 			char[] separator;
 			Stream myStream = null;
@@ -926,7 +911,7 @@ namespace VCP
 					this.LockGUIForConfig();
 					// Starts only if no firmware upgrade is already running. Otherwise the GUI
 					// stays locked with no worker to unlock it.
-					if(this.backgroundWorker3.IsBusy != fakeTrue)
+					if(!this.backgroundWorker3.IsBusy)
 					{
 						//load opened image
 						myStream = openFileDialog1.OpenFile();
@@ -1006,7 +991,6 @@ namespace VCP
 		/// </summary>
 		private void getCFG()
 		{
-			Exception ex = null;
 			try
 			{
 				if(port != null && port.isOpen)
@@ -1025,9 +1009,8 @@ namespace VCP
 					progressF.ShowDialog();
 				}
 			} 
-			catch (Exception msg)
+			catch (Exception ex)
 			{
-				ex = msg;
 				this.port.discardInBuffer();
 				// After a failure the worker still runs with false, which goes through its
 				// completion path. If the worker is already busy, this call throws again.
@@ -1053,7 +1036,7 @@ namespace VCP
 		/// <param name="timetable">checkbox</param>
 		/// <param name="prof">profile</param>
 		/// <param name="button">form button</param>
-		unsafe private void timetable_ChechedChanged(CheckBox timetable, profile *prof, Button button)
+		unsafe private void timetable_CheckedChanged(CheckBox timetable, profile *prof, Button button)
 		{
 			if(timetable.Checked)
 			{

@@ -486,7 +486,7 @@ namespace VCP
                 {
                     Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(language);
 
-                    preogressBarValue = new object[1];
+                    progressBarValue = new object[1];
 
                     helper = new ConfigHelper(port, this);
 

@@ -52,7 +52,7 @@ namespace VCP
         SIMCard simCard;
         VoidFunction simCompletedHandler;
         object configLock = new object();
-        object[] preogressBarValue;
+        object[] progressBarValue;
 
         #region Bound properties
         public bool SSL1Enabled
@@ -140,7 +140,7 @@ namespace VCP
                 Button custom = customIgnitionButtons[i];
                 box.SelectedIndexChanged += (s, a) => EngineOptionChanged(box.SelectedItem, sleepBox, custom, Module1.GetProfile(nr), nr);
             }
-            checkBox9.CheckedChanged += (s, a) => timetable_ChechedChanged(checkBox9, Module1.GetProfile(1), button16);
+            checkBox9.CheckedChanged += (s, a) => timetable_CheckedChanged(checkBox9, Module1.GetProfile(1), button16);
             joinDialogs();
 
             cbDevType.Items.AddRange(HardwareVersion.GetExistingNames());
@@ -300,7 +300,7 @@ namespace VCP
                 EngineOptionChanged(box.SelectedItem, sleepBoxes[i], customIgnitionButtons[i], p, i + 1);
             }
             checkBox9.Checked = Module1.GetProfile(1)->timetableEnabled != 0;
-            timetable_ChechedChanged(checkBox9, Module1.GetProfile(1), button16);
+            timetable_CheckedChanged(checkBox9, Module1.GetProfile(1), button16);
             checkForThailandMCRstatus();
             updateAllSleepItems();
             updateProfileSwitchingWarning();
