@@ -869,44 +869,44 @@ namespace VCP
 
         private void button16_Click(object sender, EventArgs e)
         {
-            Sched os;
+            Sched form;
 
             //Scheduler form opening
             Module1.profile_to_configure = 1;
 
-            os = new Sched(Thread.CurrentThread.CurrentUICulture.Name);
-            os.ShowDialog(this);
+            form = new Sched(Thread.CurrentThread.CurrentUICulture.Name);
+            form.ShowDialog(this);
         }
 
         private void button35_Click(object sender, EventArgs e)
         {
-            Sched os;
+            Sched form;
 
             //Scheduler form opening
             Module1.profile_to_configure = 2;
 
-            os = new Sched(Thread.CurrentThread.CurrentUICulture.Name);
-            os.ShowDialog(this);
+            form = new Sched(Thread.CurrentThread.CurrentUICulture.Name);
+            form.ShowDialog(this);
         }
 
         private void button29_Click(object sender, EventArgs e)
         {
-            Sched os;
+            Sched form;
 
             //Scheduler form opening
             Module1.profile_to_configure = 3;
-            os = new Sched(Thread.CurrentThread.CurrentUICulture.Name);
-            os.ShowDialog(this);
+            form = new Sched(Thread.CurrentThread.CurrentUICulture.Name);
+            form.ShowDialog(this);
         }
 
         private void button23_Click(object sender, EventArgs e)
         {
-            Sched os;
+            Sched form;
 
             //Scheduler form opening
             Module1.profile_to_configure = 4;
-            os = new Sched(Thread.CurrentThread.CurrentUICulture.Name);
-            os.ShowDialog(this);
+            form = new Sched(Thread.CurrentThread.CurrentUICulture.Name);
+            form.ShowDialog(this);
         }
 
         /// <summary>
@@ -1046,10 +1046,10 @@ namespace VCP
 
         private void button5_Click_1(object sender, EventArgs e)
         {
-            ECO_drv_form os;
+            ECO_drv_form form;
 
-            os = new ECO_drv_form(Thread.CurrentThread.CurrentUICulture.Name);
-            os.ShowDialog(this);
+            form = new ECO_drv_form(Thread.CurrentThread.CurrentUICulture.Name);
+            form.ShowDialog(this);
         }
 
         private void Form1_Click(object sender, EventArgs e)
@@ -1064,7 +1064,6 @@ namespace VCP
         /// </summary>
         private void cbCOMport_KeyDown(object sender, KeyEventArgs e)
         {
-            bool UseVisualStyleBackColorVal = true;
             if ((e.Alt == true) && (e.Control == true) && (e.KeyCode.ToString() == "D"))
             {  // check for Alt-Ctrl-D
 
@@ -1087,15 +1086,15 @@ namespace VCP
                 e.Handled = true;
 
                 // When the check is off, the connect button turns green as a visible sign.
-                this.checkForFWCFGcompatibility = (this.checkForFWCFGcompatibility == false) ? true : false;
+                this.checkForFWCFGcompatibility = !this.checkForFWCFGcompatibility;
 
-                backColor = (this.checkForFWCFGcompatibility == UseVisualStyleBackColorVal) ? SystemColors.Control : Color.Green;
+                backColor = this.checkForFWCFGcompatibility ? SystemColors.Control : Color.Green;
 
                 this.bConnect.BackColor = backColor;
                 this.bConnect.UseVisualStyleBackColor = this.checkForFWCFGcompatibility;
 
 
-                title = (this.checkForFWCFGcompatibility == UseVisualStyleBackColorVal) ? "ON" : "OFF";
+                title = this.checkForFWCFGcompatibility ? "ON" : "OFF";
 
                 messageBoxHelperCPP.msgBoxShow(this, "FW and CFG compatibility check " + title + "!!!", rm.GetString("Info"), MessageBoxButtons.OK, MessageBoxIcon.None);
             }
@@ -1134,9 +1133,7 @@ namespace VCP
 
         private void englishToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool yesChecked = true;
             StreamWriter sw = null;
-            string noIf;
 
 
             if (DialogResult.Yes == messageBoxHelperCPP.msgBoxShow(this, rm.GetString("Programwillberestarting.Doyouwanttocontinue"), rm.GetString("Info"), MessageBoxButtons.YesNo, MessageBoxIcon.Information))
@@ -1146,8 +1143,7 @@ namespace VCP
                 // them.
                 sw = new System.IO.StreamWriter(this.currentProgramsStartPath + "\\app.settings");
                 sw.WriteLine("en");
-                noIf = (checkBox_SIMstatusCheck.Checked == yesChecked) ? "sim_check" : "no_sim_check";
-                sw.WriteLine(noIf);
+                sw.WriteLine(checkBox_SIMstatusCheck.Checked ? "sim_check" : "no_sim_check");
                 sw.Close();
                 this.RestartApplication();
             }
