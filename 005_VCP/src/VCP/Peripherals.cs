@@ -45,23 +45,23 @@ namespace VCP
         /// </summary>
         public static BiDictionary<int, object> GetPortItems(HW dev_type, PortsOptions.Port port, ResourceManager rm)
         {
-            BiDictionary<int, object> dXid2obj = null;
-            PeripheralMapItem[] pmirr = null;
-            PeripheralMapItem pmi = null;
-            dXid2obj = new BiDictionary<int, object>();
-            pmirr = items;
-            for (int i = 0; i < pmirr.Length; i++)
+            BiDictionary<int, object> namesById = null;
+            PeripheralMapItem[] entries = null;
+            PeripheralMapItem entry = null;
+            namesById = new BiDictionary<int, object>();
+            entries = items;
+            for (int i = 0; i < entries.Length; i++)
             {
-                pmi = pmirr[i];
-                if (new List<HW>(pmi.Devices).Contains(dev_type) &&
-                    pmi.PO.Ports.Contains(port))
+                entry = entries[i];
+                if (new List<HW>(entry.Devices).Contains(dev_type) &&
+                    entry.PO.Ports.Contains(port))
                 {
                     // Indexer assignment: a later entry with the same Id replaces the earlier
                     // name.
-                    dXid2obj[pmi.Id] = rm.GetString(pmi.NameId);
+                    namesById[entry.Id] = rm.GetString(entry.NameId);
                 }
             }
-            return dXid2obj;
+            return namesById;
         }
         /// <summary>
         /// Groups entries for the device type by localized name; entries sharing a name are merged
@@ -70,27 +70,27 @@ namespace VCP
         public static Dictionary<string, PortsOptions> GetPortsOptions(HW dev_type, ResourceManager rm)
         {            
             Dictionary<string, PortsOptions> po = null;
-            PeripheralMapItem[] pmirr = null;
-            PeripheralMapItem pmi = null;
+            PeripheralMapItem[] entries = null;
+            PeripheralMapItem entry = null;
             String name = null;
             PortsOptions item = null;
             po = new Dictionary<string, PortsOptions>();
-            pmirr = items;
-            for (int i = 0; i < pmirr.Length; i++)
+            entries = items;
+            for (int i = 0; i < entries.Length; i++)
             {
-                pmi = pmirr[i];
-                if (new List<HW>(pmi.Devices).Contains(dev_type))
+                entry = entries[i];
+                if (new List<HW>(entry.Devices).Contains(dev_type))
                 {
-                    name = rm.GetString(pmi.NameId);
+                    name = rm.GetString(entry.NameId);
                     if (po.TryGetValue(name, out item))
                     {
                         // Merges by set union into the first entry's clone, so merged names never
                         // alter the entries in items.
-                        foreach (var port in pmi.PO.Ports) item.Ports.Add(port);
-                        foreach (var option in pmi.PO.Options) item.Options.Add(option);
-                        foreach (var conflict in pmi.PO.Conflicts) item.Conflicts.Add(conflict);
+                        foreach (var port in entry.PO.Ports) item.Ports.Add(port);
+                        foreach (var option in entry.PO.Options) item.Options.Add(option);
+                        foreach (var conflict in entry.PO.Conflicts) item.Conflicts.Add(conflict);
                     }
-                    else po.Add(name, (PortsOptions)pmi.PO.Clone());                    
+                    else po.Add(name, (PortsOptions)entry.PO.Clone());                    
                 }
             }
             return po;
