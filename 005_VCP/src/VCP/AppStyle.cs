@@ -19,18 +19,18 @@ namespace VCP
             AppStyle.rm = rm;
             // Index order is fixed. GetString returns null for a key missing from the resources,
             // so an entry can be null.
-            string[] array = new string[10];
-            array[0] = rm.GetString("Eco4");
-            array[1] = rm.GetString("Pro4");
-            array[2] = rm.GetString("FMTco4HCV");
-            array[3] = rm.GetString("FMPlug4");
-            array[4] = rm.GetString("FMTco4LCV");
-            array[5] = rm.GetString("Pro4BT");
-            array[6] = rm.GetString("FMTco4HCVBT");
-            array[7] = rm.GetString("FMTco4LCVBT");
-            array[8] = rm.GetString("FMEco5Light");
-            array[9] = rm.GetString("FMObdavia");
-            deviceNames = array;
+            string[] names = new string[10];
+            names[0] = rm.GetString("Eco4");
+            names[1] = rm.GetString("Pro4");
+            names[2] = rm.GetString("FMTco4HCV");
+            names[3] = rm.GetString("FMPlug4");
+            names[4] = rm.GetString("FMTco4LCV");
+            names[5] = rm.GetString("Pro4BT");
+            names[6] = rm.GetString("FMTco4HCVBT");
+            names[7] = rm.GetString("FMTco4LCVBT");
+            names[8] = rm.GetString("FMEco5Light");
+            names[9] = rm.GetString("FMObdavia");
+            deviceNames = names;
             // Fixed text, not read from resources, so it is the same in every language.
             diagDeviceNames = new string[]
             {
