@@ -224,17 +224,17 @@ namespace VCP
 		/// <returns>bootloader sign</returns>
 		private string nameToBootloaderSign()
 		{
-			string tmp=null;
+			string deviceName=null;
 			string key=null;
-			tmp = "";
+			deviceName = "";
 			key ="";
 
 			// Reverse lookup from display name to signature key. Returns "" when no entry matches
 			// the selected device type. A null dictionary value would throw here.
 			foreach (string curSignKey in dictOfHWsigns.Keys) {
-				dictOfHWsigns.TryGetValue(curSignKey,out tmp);
+				dictOfHWsigns.TryGetValue(curSignKey,out deviceName);
 				
-				if (tmp.Equals(cbDevType.Text)) {
+				if (deviceName.Equals(cbDevType.Text)) {
 					key=curSignKey;
 					break;
 				}
@@ -446,7 +446,7 @@ namespace VCP
 							string keyServiceFW;
 							string[] partsKeyFW,partsFW;
 							int versionDifferenceKeyServiceFW;
-							string[] temp;
+							string[] fwFields;
 							switch(VCPLibrary.HardwareVersion.Current.DeviceType){//keyServiceFW
 								case HW.FM4100ALL_BLUE:{keyServiceFW = keyServiceFWFM3100; break;}
 								case HW.FM4200LOCAL_BLUE:{keyServiceFW = keyServiceFWFM3200; break;}
@@ -501,11 +501,11 @@ namespace VCP
 									
 									if(autoUpdate.Result == 1)
 									{
-										temp = label14.Text.Split(new char[]{'.'});
+										fwFields = label14.Text.Split(new char[]{'.'});
 
 										if (VCPLibrary.HardwareVersion.Current.IsTcoHCV())
 										{
-											var arr = new string[]{temp[1],temp[2]};
+											var arr = new string[]{fwFields[1],fwFields[2]};
 											// Joins the second and third fields and compares them
 											// as strings, ordinal by culture, against "0312". This
 											// works only while both fields are two digits; "3" and
@@ -709,9 +709,7 @@ namespace VCP
 			byte[] data;
 			ParserTextLine pl;
 			char[] commaSeparator;
-			string commaSeparatorChar=null;
-			commaSeparatorChar=",";
-			commaSeparator = commaSeparatorChar.ToCharArray();
+			commaSeparator = ",".ToCharArray();
 			this.port.discardInBuffer();
 			pl = new ParserTextLine();
 			rawLockStatus = "";
