@@ -432,8 +432,6 @@ namespace VCP
         {
             unsafe
             {
-                Color backColor;
-
                 UnlockGUIAfterConfig();
 
                 // The progress form has to be marked closable first, or Close would be refused.
@@ -442,8 +440,7 @@ namespace VCP
 
                 if (e.Error != null)
                 {
-                    backColor = Color.Red;
-                    UpdateStatus(backColor, rm.GetString("ConfigurationSendingError"));
+                    UpdateStatus(Color.Red, rm.GetString("ConfigurationSendingError"));
 
                     messageBoxHelperCPP.msgBoxShow(this, rm.GetString("ConfigurationSendingError"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     safeClose();
@@ -452,14 +449,12 @@ namespace VCP
                 else
                     if ((e.Result == null) || (((bool)e.Result) == false))
                     {
-                        backColor = Color.Red;
-                        UpdateStatus(backColor, rm.GetString("ConfigurationSendingError"));
+                        UpdateStatus(Color.Red, rm.GetString("ConfigurationSendingError"));
                         messageBoxHelperCPP.msgBoxShow(this, rm.GetString("ConfigurationSendingError"), rm.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
                     {
-                        backColor = Color.Green;
-                        UpdateStatus(backColor, rm.GetString("ConfigurationSentSuccessfully"));
+                        UpdateStatus(Color.Green, rm.GetString("ConfigurationSentSuccessfully"));
                     }
             }
         }
@@ -555,8 +550,7 @@ namespace VCP
 
         void UpdateStatus(string text)
         {
-            Color backColor = Control.DefaultBackColor;
-            UpdateStatus(backColor, text);
+            UpdateStatus(Control.DefaultBackColor, text);
         }
 
         /// <summary>
@@ -787,14 +781,12 @@ namespace VCP
 
         private void backgroundWorker3_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Color backColor;
             UnlockGUIAfterConfig();
 
             if (e.Error != null)
             {
                 ShowMessageBox(e.Error.Message, rm.GetString("Fwwriteerror"), MessageBoxIcon.Error);
-                backColor = Color.Red;
-                UpdateStatus(backColor, rm.GetString("FirmwareUpdateError"));
+                UpdateStatus(Color.Red, rm.GetString("FirmwareUpdateError"));
 
             }
             else
@@ -803,8 +795,7 @@ namespace VCP
                 // both outcomes, so the user has to connect again.
                 Module1.got_control = 0;
 
-                backColor = Color.Green;
-                UpdateStatus(backColor, rm.GetString("FirmwareUpdatedSuccessfully"));
+                UpdateStatus(Color.Green, rm.GetString("FirmwareUpdatedSuccessfully"));
             }
 
             safeClose();
