@@ -133,7 +133,7 @@ namespace VCP
             foreach (ComboBox box in new[] { comboBox_GSM_UMTS_1, comboBox_GSM_UMTS_2, comboBox_GSM_UMTS_3, comboBox_GSM_UMTS_4 })
                 setGSMmodeEnable(box, 0);
             setSleepModes(sleepIdxToName.Values.ToArray<object>());
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < Module1.ProfileCount; i++)
             {
                 int nr = i + 1;
                 ComboBox box = engineBoxes[i], sleepBox = sleepBoxes[i];
@@ -288,7 +288,7 @@ namespace VCP
         /// </summary>
         unsafe void FORMS_reload()
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < Module1.ProfileCount; i++)
             {
                 profile* p = Module1.GetProfile(i + 1);
                 ComboBox box = engineBoxes[i];
@@ -353,7 +353,7 @@ namespace VCP
 
         unsafe void updateAllSleepItems()
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < Module1.ProfileCount; i++)
                 UpdateSleepItems(Module1.GetProfile(i + 1), sleepBoxes[i]);
         }
 
