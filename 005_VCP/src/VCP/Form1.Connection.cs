@@ -656,9 +656,7 @@ namespace VCP
 		private void UpdateSIMStatus()
 		{
 			string imei = null;
-			ParserTextLine pl = null;
 			port.discardInBuffer();
-			pl = new ParserTextLine();
 			imei = "";
 			try{
 				fmDevice.communication = port;
