@@ -112,11 +112,11 @@ namespace VCPLibrary {
             return InvokeCommand("LockingSIMPleaseWait", "LockingSIM", "sim_cls", pars, (string[] args) => { return args[0] == ena; });
         }
         private bool GetPINRequestStatus(out bool status) {
-            bool stt = false;
+            bool enabled = false;
             // Sent with mode 2. A first reply value of "1" is taken to mean the PIN request is
             // enabled.
-            bool ret = InvokeCommand("GetSIMLockStatusPleaseWait", "GetSIMLockStatus", "sim_cls", "2,0000", (string[] args) => { stt = args[0] == "1"; return true; });
-            status = stt;
+            bool ret = InvokeCommand("GetSIMLockStatusPleaseWait", "GetSIMLockStatus", "sim_cls", "2,0000", (string[] args) => { enabled = args[0] == "1"; return true; });
+            status = enabled;
             return ret;
         }
         /// <summary>
@@ -254,7 +254,7 @@ namespace VCPLibrary {
                             break;
                         case Status.PukRequest:
                             pukPerformed = true;
-                            cont = RequestPUK(out status);;
+                            cont = RequestPUK(out status);
                             break;
                     }
                 } while (cont && (status == SIMCard.Status.PinRequest || status == SIMCard.Status.PukRequest));

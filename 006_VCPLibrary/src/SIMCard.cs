@@ -225,7 +225,7 @@ namespace VCPLibrary
 		// returns whether further action is required or 0
 		private bool RequestPIN(out Status status)
 		{
-			bool firstev = false;
+			bool pinEntered = false;
 
 			// try the PIN first (we must have saved or entered it as the "new pin" on a previous
 			// run)
@@ -234,16 +234,16 @@ namespace VCPLibrary
 			{
 				// OldPIN from simrent.ini is tried first, so the technician is only asked when it
 				// is rejected or no file exists.
-				firstev = EnterPIN(pinConfig.OldPIN);
+				pinEntered = EnterPIN(pinConfig.OldPIN);
 			}
 
 			// if NewPIN not available or it failed, then request PIN from user
-			if (!firstev)
+			if (!pinEntered)
 			{
-				int retriesLeft, pinReqs;
+				int pinRetries, pukRetries;
 				// The dialog shows the retries reported by sim_cr, so it only appears when they
 				// could be read.
-				if (GetRetries(out retriesLeft, out pinReqs))
+				if (GetRetries(out pinRetries, out pukRetries))
 				{
 					DialogResult dialogResult = DialogResult.Cancel;
 					string pin = "";
@@ -252,7 +252,7 @@ namespace VCPLibrary
 					// background task, as RequestPUK enters the PUK.
 					parent.Invoke(new Action(() =>
 						{
-							using (PinPukRequest pprq = new PinPukRequest(rm, PinPukRequest.Mode.PinRequest, retriesLeft))
+							using (PinPukRequest pprq = new PinPukRequest(rm, PinPukRequest.Mode.PinRequest, pinRetries))
 							{
 								pprq.Text = rm.GetString("EnterPIN");
 								dialogResult = pprq.ShowDialog();
@@ -265,12 +265,12 @@ namespace VCPLibrary
 						EnterPIN(pin);
 						// Set on OK whatever the PIN result, so ServiceAsync loops and
 						// re-reads the status.
-						firstev = true;
+						pinEntered = true;
 					}
 				}
 			}
 			status = GetStatus();
-			return firstev;
+			return pinEntered;
 		}
 
 		// Requests a PUK and sets status accordingly
@@ -278,13 +278,13 @@ namespace VCPLibrary
 		// returns whether further action is required or 0
 		private bool RequestPUK(out Status status)
 		{
-			int pukReqs, retriesLeft;
+			int pukRetries, pinRetries;
 			bool retval = false;
 
 			// Without an IMEI the PIN log cannot be written, so the PUK is never entered.
 			if (imei != "")
 			{
-				if (GetRetries(out retriesLeft, out pukReqs))
+				if (GetRetries(out pinRetries, out pukRetries))
 				{
 					DialogResult dialogResult = DialogResult.Cancel;
 					PINConfigFile pc = PINConfigFile.Load("simrent.ini");
@@ -293,7 +293,7 @@ namespace VCPLibrary
 
 					parent.Invoke(new Action(() =>
 						{
-							using (PinPukRequest pprq = new PinPukRequest(rm, PinPukRequest.Mode.PukRequest, pukReqs))
+							using (PinPukRequest pprq = new PinPukRequest(rm, PinPukRequest.Mode.PukRequest, pukRetries))
 							{
 								pprq.Text = rm.GetString("EnterPUK");
 								if (pc != null)
