@@ -28,7 +28,7 @@ namespace VCPLibrary {
 		private static readonly uint cBase = 36;
 		private static readonly uint cTMin = 1;
 		private static readonly uint cTMax = 26;
-		private static readonly uint cSqew = 38;
+		private static readonly uint cSkew = 38;
 		private static readonly uint cDamp = 700;
 		private static readonly uint cInitialBias = 72;
 		private static readonly uint cInitialN = 128;
@@ -46,7 +46,7 @@ namespace VCPLibrary {
 				delta /= (cBase - cTMin);
 				k += cBase;
 			}
-			return k + (((cBase - cTMin + 1) * delta) / (delta + cSqew));
+			return k + (((cBase - cTMin + 1) * delta) / (delta + cSkew));
 		}
 		private static string[] splitInput(string input) {
 			// Encoded input must be pure ASCII. Any character at or above 128 throws.
@@ -55,8 +55,7 @@ namespace VCPLibrary {
 			// no hyphen, the whole input is read as encoded digits.
 			int i = input.LastIndexOf('-');
 			if(i < 0) { return new string[] { "", input }; }
-			string base_ = input.Substring(0, i), extended = input.Substring(i + 1);
-			return new string[] { base_, extended };
+			return new string[] { input.Substring(0, i), input.Substring(i + 1) };
 		}
 		public static string ToUnicode(string input) {
 			uint n = cInitialN, i = 0, bias = cInitialBias;
@@ -69,7 +68,7 @@ namespace VCPLibrary {
 					int ch = extended.Read();
 					if(ch < 0) { throw new InvalidInputException(); }
 					uint digit = charToDigit((char)ch);
-					i += (uint)(digit * w);
+					i += digit * w;
 					// Threshold t is k minus bias, clamped to the range 1..26.
 					uint t = (k <= bias) ? cTMin : (k >= bias + cTMax) ? cTMax : (k - bias);
 					if(digit < t) { break; }
@@ -108,7 +107,7 @@ namespace VCPLibrary {
 				uint m = input.Where(c => c >= n).Min();
 				// Skips the states for every code point between n and m at each of the h+1
 				// insertion positions.
-				delta += (uint)((m - n) * (h + 1));
+				delta += (m - n) * (h + 1);
 				n = m;
 				foreach(char ch in input) {
 					if(ch < n) { delta++; }
