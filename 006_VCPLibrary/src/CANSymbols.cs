@@ -31,9 +31,9 @@ namespace VCPLibrary
         public CANSymbols(int make, int type, int firstId, int count)
         {
             if (make == 0 || type == 0) return;
-            IEnumerable<byte[]> ienSymbols = GetSymbolData(make, type);
+            IEnumerable<byte[]> table = GetSymbolData(make, type);
             IEnumerable<int> ids = Enumerable.Range(firstId, count);
-            parameters = ids.Zip(ienSymbols, (id, p) => Tuple.Create(id, p)).ToDictionary((t) => t.Item1, (t) => t.Item2);
+            parameters = ids.Zip(table, (id, p) => Tuple.Create(id, p)).ToDictionary((t) => t.Item1, (t) => t.Item2);
         }
         public byte[] GetParameter(int id)
         {
@@ -54,7 +54,7 @@ namespace VCPLibrary
                     // entries of 2 and 3 bytes, (1+2)+(1+3).
                     byte[] head = new byte[6];
                     if (stream.Read(head, 0, 6) < 6) break;
-                    uint type = BitConverter.ToUInt32(head, 0);
+                    uint key = BitConverter.ToUInt32(head, 0);
                     int len = BitConverter.ToUInt16(head, 4);
                     List<byte[]> symbolList = new List<byte[]>();
                     while (len > 0)
@@ -66,17 +66,17 @@ namespace VCPLibrary
                         symbolList.Add(symbol);
                     }
                     // A repeated key replaces the earlier list.
-                    symbols[type] = symbolList;
+                    symbols[key] = symbolList;
                 }
             }
         }
         public static IEnumerable<byte[]> GetSymbolData(int make, int type)
         {
-            IEnumerable<byte[]> symbol = null;
+            IEnumerable<byte[]> symbolList = null;
             // The key packs make into the high 16 bits and type into the low 16. Make 3 with type
             // 7 gives 0x00030007. Unknown pairs give an empty sequence.
-            if (symbols.TryGetValue((uint)((make << 16) | type), out symbol))
-                return symbol;
+            if (symbols.TryGetValue((uint)((make << 16) | type), out symbolList))
+                return symbolList;
             return new byte[0][];
         }
     }

@@ -260,9 +260,9 @@ namespace VCPLibrary
             return !IsAnyOf(new[] { HW.Plug4, HW.Obdavia });
         }
 
-        public static bool Exists(HW version)
+        public static bool Exists(HW hw)
         {
-            return Versions.Exists(v => v.Hw == version);
+            return Versions.Exists(v => v.Hw == hw);
         }
     }
 }

@@ -46,22 +46,22 @@ namespace VCPLibrary
                         // Upper-cased so the id match ignores case.
                         if (usbKeyName.ToUpper().Contains("VID_0483&PID_5740"))
                         {
-                            using (RegistryKey tmpKey = usbRegKey.OpenSubKey(usbKeyName))
+                            using (RegistryKey usbDeviceKey = usbRegKey.OpenSubKey(usbKeyName))
                             {
-                                if (tmpKey == null)
+                                if (usbDeviceKey == null)
                                     return stmPorts;
 
-                                foreach (string devKeyName in tmpKey.GetSubKeyNames())
+                                foreach (string devKeyName in usbDeviceKey.GetSubKeyNames())
                                 {
-                                    using (RegistryKey devKey = tmpKey.OpenSubKey(devKeyName + @"\Device Parameters"))
+                                    using (RegistryKey devKey = usbDeviceKey.OpenSubKey(devKeyName + @"\Device Parameters"))
                                     {
                                         // Subkeys without Device Parameters are skipped.
                                         if (devKey == null)
                                             continue;
 
-                                        string s = devKey.GetValue("PortName") as string;
-                                        if (s != null)
-                                            stmPorts.Add(s);
+                                        string portName = devKey.GetValue("PortName") as string;
+                                        if (portName != null)
+                                            stmPorts.Add(portName);
                                     }
                                     
                                 }
