@@ -194,13 +194,13 @@ namespace VCPLibrary {
             {
                 // ReadLine waits up to ReadTimeout (10 s) after the 2 s sleep. A timeout lands in
                 // the catch and is reported as failure.
-                string ret = serialPort.ReadLine();
+                string reply = serialPort.ReadLine();
 
-                string exp = "[ODOM]->New odometer=" + this.nudOdoValue.Value.ToString() + "m";
+                string expected = "[ODOM]->New odometer=" + this.nudOdoValue.Value.ToString() + "m";
 
                 // StartsWith is used because ReadLine splits on "\n" and leaves any "\r" on the
                 // text. Example expected prefix: "[ODOM]->New odometer=12500m".
-                if (!ret.StartsWith(exp)) messageBoxHelper.msgBoxShow( this , "Odometer set FAILED!"   ,"Error!" , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
+                if (!reply.StartsWith(expected)) messageBoxHelper.msgBoxShow( this , "Odometer set FAILED!"   ,"Error!" , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
                 else messageBoxHelper.msgBoxShow( this , "Odometer set OK!"   ,"Info" , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 ClosePort();
                 Enabled = true;
