@@ -252,11 +252,11 @@ namespace VCPLibrary
 					// background task, as RequestPUK enters the PUK.
 					parent.Invoke(new Action(() =>
 						{
-							using (PinPukRequest pprq = new PinPukRequest(rm, PinPukRequest.Mode.PinRequest, pinRetries))
+							using (PinPukRequest dialog = new PinPukRequest(rm, PinPukRequest.Mode.PinRequest, pinRetries))
 							{
-								pprq.Text = rm.GetString("EnterPIN");
-								dialogResult = pprq.ShowDialog();
-								pin = pprq.PIN;
+								dialog.Text = rm.GetString("EnterPIN");
+								dialogResult = dialog.ShowDialog();
+								pin = dialog.PIN;
 							}
 						}
 						));
@@ -293,14 +293,14 @@ namespace VCPLibrary
 
 					parent.Invoke(new Action(() =>
 						{
-							using (PinPukRequest pprq = new PinPukRequest(rm, PinPukRequest.Mode.PukRequest, pukRetries))
+							using (PinPukRequest dialog = new PinPukRequest(rm, PinPukRequest.Mode.PukRequest, pukRetries))
 							{
-								pprq.Text = rm.GetString("EnterPUK");
+								dialog.Text = rm.GetString("EnterPUK");
 								if (pc != null)
-									pprq.PIN = pc.NewPIN;
-								dialogResult = pprq.ShowDialog();
-								puk = pprq.PUK;
-								newPin = pprq.PIN;
+									dialog.PIN = pc.NewPIN;
+								dialogResult = dialog.ShowDialog();
+								puk = dialog.PUK;
+								newPin = dialog.PIN;
 							}
 						}));
 					if (dialogResult == DialogResult.OK)
