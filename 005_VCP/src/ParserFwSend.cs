@@ -21,18 +21,17 @@ internal class ParserFwSend : Parser
 		this.Data.Enqueue(dataByte);
 		this.receivedData = ASCIIEncoding.ASCII.GetString(this.Data.ToArray());
 		this.packetBytesReceived++;
-		bool flag = this.receivedData.Contains("*FU_OK|") && this.receivedData.EndsWith("\r\n");
-		bool flag2;
-		if (flag)
+		bool result;
+		if (this.receivedData.Contains("*FU_OK|") && this.receivedData.EndsWith("\r\n"))
 		{
 			this.result = new ReadOperationResult(ReadOperationResult.Result.SUCCESS);
-			flag2 = true;
+			result = true;
 		}
 		else
 		{
-			flag2 = false;
+			result = false;
 		}
-		return flag2;
+		return result;
 	}
 
 	public override ReadOperationResult getResult()

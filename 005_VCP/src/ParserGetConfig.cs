@@ -17,9 +17,8 @@ internal class ParserGetConfig : Parser
 		this.Data.Enqueue(dataByte);
 		// This byte-count limit is checked before anything else, and reaching it ends the read
 		// with ERROR_Result.
-		bool flag = this.Data.Count >= Module1.dx;
 		bool result;
-		if (flag)
+		if (this.Data.Count >= Module1.dx)
 		{
 			this.result = new ReadOperationResult(ReadOperationResult.Result.ERROR_Result);
 			result = true;
@@ -28,13 +27,11 @@ internal class ParserGetConfig : Parser
 		{
 			// The header is examined only while no length is known. A reply that does not start
 			// with "@cfg#" ends at once with ERROR_Result.
-			bool flag2 = this.length == 0 && this.Data.Count >= Module1.dy;
-			if (flag2)
+			if (this.length == 0 && this.Data.Count >= Module1.dy)
 			{
 				byte[] array = this.Data.ToArray();
 				string @string = ASCIIEncoding.ASCII.GetString(array);
-				bool flag3 = !@string.StartsWith("@cfg#");
-				if (flag3)
+				if (!@string.StartsWith("@cfg#"))
 				{
 					this.result = new ReadOperationResult(ReadOperationResult.Result.ERROR_Result);
 					return true;
@@ -44,15 +41,13 @@ internal class ParserGetConfig : Parser
 				this.length = ((int)array[6] << 8) + (int)array[5];
 				// With a zero length, success needs the buffer to end in CRLF right now. Otherwise
 				// length stays 0 and the header check repeats on the next byte.
-				bool flag4 = this.length == 0 && @string.EndsWith("\r\n");
-				if (flag4)
+				if (this.length == 0 && @string.EndsWith("\r\n"))
 				{
 					this.result = new ReadOperationResult(ReadOperationResult.Result.SUCCESS);
 					return true;
 				}
 			}
-			bool flag5 = this.length != 0 && this.Data.Count >= this.length + 5;
-			if (flag5)
+			if (this.length != 0 && this.Data.Count >= this.length + 5)
 			{
 				this.result = new ReadOperationResult(ReadOperationResult.Result.SUCCESS);
 				result = true;

@@ -16,17 +16,15 @@ internal class ParserGetVersion : Parser
 		this.receivedData.Enqueue(dataByte);
 		// Nothing is decoded below 75 bytes. This method never returns true, even after
 		// "VERSIONS:" is found; a match only sets OK.
-		bool flag = this.receivedData.Count < 75;
 		bool result;
-		if (flag)
+		if (this.receivedData.Count < 75)
 		{
 			result = false;
 		}
 		else
 		{
 			string @string = ASCIIEncoding.ASCII.GetString(this.receivedData.ToArray());
-			bool flag2 = @string.Contains("VERSIONS:");
-			if (flag2)
+			if (@string.Contains("VERSIONS:"))
 			{
 				this.OK = true;
 			}

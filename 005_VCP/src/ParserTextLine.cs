@@ -29,9 +29,8 @@ internal class ParserTextLine : Parser
 		});
 		// End characters arriving before any data are dropped, so a terminator left over from the
 		// previous line cannot end this one empty.
-		bool flag = this.receivedData.Count == 0 && this.lineEndCharacters.Contains(@string);
 		bool result;
-		if (flag)
+		if (this.receivedData.Count == 0 && this.lineEndCharacters.Contains(@string))
 		{
 			result = false;
 		}
@@ -41,8 +40,7 @@ internal class ParserTextLine : Parser
 			// Kept as text so a multi-byte terminator split across bytes is still found, for
 			// example "\r" then "\n". The stored line includes the terminator.
 			this.receivedText += @string;
-			bool flag2 = this.receivedText.Contains(this.lineEndCharacters);
-			if (flag2)
+			if (this.receivedText.Contains(this.lineEndCharacters))
 			{
 				result = true;
 			}
@@ -57,9 +55,8 @@ internal class ParserTextLine : Parser
 	public override ReadOperationResult getResult()
 	{
 		// Any buffered byte gives SUCCESS, even if the terminator never arrived.
-		bool flag = this.receivedData.Count > 0;
 		ReadOperationResult result;
-		if (flag)
+		if (this.receivedData.Count > 0)
 		{
 			result = new ReadOperationResult(ReadOperationResult.Result.SUCCESS);
 		}

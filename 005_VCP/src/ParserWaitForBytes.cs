@@ -12,8 +12,7 @@ internal class ParserWaitForBytes : Parser
 		this.receivedData = new Queue<byte>(10240);
 		this.state = 0;
 		this.OK = false;
-		bool flag = !string.IsNullOrEmpty(waitFor);
-		if (flag)
+		if (!string.IsNullOrEmpty(waitFor))
 		{
 			this.waitFor = ASCIIEncoding.ASCII.GetBytes(waitFor.ToCharArray());
 		}
@@ -23,20 +22,17 @@ internal class ParserWaitForBytes : Parser
 	public override bool IncomingData(byte dataByte)
 	{
 		this.receivedData.Enqueue(dataByte);
-		bool flag = this.waitFor.Length < 2;
 		bool result;
-		if (flag)
+		if (this.waitFor.Length < 2)
 		{
 			result = false;
 		}
 		else
 		{
-			bool flag2 = this.waitFor[this.state] == dataByte;
-			if (flag2)
+			if (this.waitFor[this.state] == dataByte)
 			{
 				this.state++;
-				bool flag3 = this.state == this.waitFor.Length;
-				if (flag3)
+				if (this.state == this.waitFor.Length)
 				{
 					this.OK = true;
 					result = true;
@@ -56,12 +52,12 @@ internal class ParserWaitForBytes : Parser
 				this.state = 0;
 				for (int start = 1; start <= matched && this.state == 0; start++)
 				{
-					bool flag4 = this.waitFor[matched - start] == dataByte;
-					for (int k = 0; flag4 && k < matched - start; k++)
+					bool matches = this.waitFor[matched - start] == dataByte;
+					for (int k = 0; matches && k < matched - start; k++)
 					{
-						flag4 = this.waitFor[start + k] == this.waitFor[k];
+						matches = this.waitFor[start + k] == this.waitFor[k];
 					}
-					if (flag4)
+					if (matches)
 					{
 						this.state = matched - start + 1;
 					}

@@ -16,25 +16,15 @@ internal class ParserWaitForNBytes : Parser
 	public override bool IncomingData(byte dataByte)
 	{
 		this.receivedData.Enqueue(dataByte);
-		int num;
-		if (this.receivedData.Count == this.expectedByteCount)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		return num != 0;
+		return this.receivedData.Count == this.expectedByteCount;
 	}
 
 	public override ReadOperationResult getResult()
 	{
 		// Only an exact count gives SUCCESS. If a further byte arrives after completion, the
 		// result becomes TIMEOUT.
-		bool flag = this.receivedData.Count == this.expectedByteCount;
 		ReadOperationResult result;
-		if (flag)
+		if (this.receivedData.Count == this.expectedByteCount)
 		{
 			result = new ReadOperationResult(ReadOperationResult.Result.SUCCESS);
 		}

@@ -14,7 +14,7 @@ namespace communications
 
 		public SerialPortClass(string deviceName, int baudRate, int dataBits, Parity parity)
 		{
-			bool flag = false;
+			bool constructed = false;
 
 			try
 			{
@@ -40,13 +40,13 @@ namespace communications
 				this.mDriver.BaudRate = baudRate;
 				this.mDriver.DataBits = dataBits;
 				this.mDriver.Parity = parity;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
 				// If any setter throws, such as for an invalid baud rate or port name, the base is
 				// disposed before the exception leaves the constructor.
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -55,7 +55,7 @@ namespace communications
 
 		public SerialPortClass()
 		{
-			bool flag = false;
+			bool constructed = false;
 
 			try
 			{
@@ -72,11 +72,11 @@ namespace communications
 				this.mDriver.WriteTimeout = -1;
 				this.mDriver.ReadTimeout = 0xdac;
 				this.mDriver.DataReceived += this.receiveHandler;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
