@@ -64,18 +64,18 @@ internal class OutputChannel
     /// </summary>
     public string[] getChannelNames()
     {
-        string[] strArray = null;
-        strArray = new string[outputChannels.Count];
-        this.outputChannels.Values.CopyTo(strArray, 0);
+        string[] names = null;
+        names = new string[outputChannels.Count];
+        this.outputChannels.Values.CopyTo(names, 0);
 
-        return strArray;
+        return names;
     }
     public string[] getGeoChannelNames()
     {
-        string[] strArray = null;
-        strArray = new string[geozoneChannels.Count];
-        this.geozoneChannels.Values.CopyTo(strArray, 0);
-        return strArray;
+        string[] names = null;
+        names = new string[geozoneChannels.Count];
+        this.geozoneChannels.Values.CopyTo(names, 0);
+        return names;
     }
     public List<Channel> getAllChannels()
     {

@@ -339,7 +339,7 @@ namespace VCPLibrary
 		{
 			new SimpleBackgroundTask<Status>(() =>
 			{
-				bool justEneteredPINPUK = false;
+				bool justEnteredPINPUK = false;
 				bool gotPUK = false;
 				Status oldStatus, simStatus;
 				simStatus = GetStatus();
@@ -349,14 +349,14 @@ namespace VCPLibrary
 					switch (simStatus)
 					{
 						case Status.PinRequest:
-							justEneteredPINPUK = RequestPIN(out simStatus);
+							justEnteredPINPUK = RequestPIN(out simStatus);
 							break;
 						case Status.PukRequest:
 							gotPUK = true;
-							justEneteredPINPUK = RequestPUK(out simStatus);
+							justEnteredPINPUK = RequestPUK(out simStatus);
 							break;
 					}
-				} while (justEneteredPINPUK && (simStatus == Status.PinRequest || simStatus == Status.PukRequest));
+				} while (justEnteredPINPUK && (simStatus == Status.PinRequest || simStatus == Status.PukRequest));
 				PINConfigFile pinConfig = PINConfigFile.Load("simrent.ini");
 				// After a PUK reset the PIN was already chosen and logged, so the configured
 				// change is skipped.
