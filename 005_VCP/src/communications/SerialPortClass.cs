@@ -1,6 +1,5 @@
 using System;
 using System.IO.Ports;
-using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Runtime;
@@ -247,8 +246,7 @@ namespace communications
 		}
 
 
-		[HandleProcessCorruptedStateExceptions()]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
