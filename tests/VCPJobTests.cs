@@ -158,7 +158,7 @@ public class VCPJobTests : IDisposable
             Connect(unit);
             var status = Control<Label>("label_SIMStatus");
             Assert.Equal(Text("SIMNotInserted"), status.Text);
-            Click("label_SIMStatus_Click");
+            typeof(Control).GetMethod("OnClick", All).Invoke(status, new object[] { EventArgs.Empty });
             Assert.Equal(2, unit.State()["command"].Count(c => c == "?sim_lks"));
             Assert.Equal(Text("SIMNotInserted"), status.Text);
             Assert.False(Control<progressForm>("progressF").Visible);

@@ -457,7 +457,6 @@ namespace VCP
             this.label_SIMStatus.Name = "label_SIMStatus";
             this.label_SIMStatus.Text = "-----------";
             this.label_SIMStatus.Click += new System.EventHandler(this.label_SIMStatus_Click);
-            this.label_SIMStatus.Click += new System.EventHandler(this.label_SIMStatus_Click);
             // checkBox_SIMstatusCheck
             this.checkBox_SIMstatusCheck.AutoSize = true;
             this.checkBox_SIMstatusCheck.Name = "checkBox_SIMstatusCheck";
