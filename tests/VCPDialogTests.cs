@@ -56,6 +56,9 @@ public class VCPDialogTests
         {
             form.Show();
             Module1.PROFILE_default();
+            ((TabControl)Field("tabControl1").GetValue(form)).SelectedIndex = 1;
+            ((ComboBox)Field("comboBox6").GetValue(form)).SelectedItem = "Custom ignition";
+            *(short*)((byte*)Module1.GetProfile(2) + 2012) = 256;
             WhenShown<IO_evt>(d =>
             {
                 d.IdSizeChanging += (s, e) => sizeChanging++;
@@ -70,7 +73,10 @@ public class VCPDialogTests
             });
             Click(form, "button39_Click");
             Assert.True((bool)Field("thailandMCRmode").GetValue(form));
+            Assert.True(((Button)Field("button_CustomIgnition2").GetValue(form)).Visible);
         }
+        Assert.Equal(4, *((sbyte*)Module1.GetProfile(2) + 1828));
+        Assert.Equal(256, *(short*)((byte*)Module1.GetProfile(2) + 2012));
         Assert.Equal(40, slots);
         IOItem item = Module1.GetProfile(2)->io[39];
         Assert.Equal(new[] { 239, 3, 10 }, new[] { item.id, item.mask & 3, item.average });

@@ -29,7 +29,7 @@ namespace VCP
         ResourceManager rm;
         string language, simLockCheck, currentProgramsStartPath, FW_version, mainFormHeadText;
         string configFileName = "";
-        bool thailandMCRmode;
+        bool thailandMCRmode, engineListsChanging;
         bool ipLock, portLock, apnLock, simStatusClickable;
         bool ssl1Available, ssl2Available, sslClientAuthAvailable, protocolSelectionEnabled;
         bool ssl1Enabled, ssl2Enabled, sslClientAuthEnabled, isTCP = true;
@@ -138,7 +138,7 @@ namespace VCP
                 int nr = i + 1;
                 ComboBox box = engineBoxes[i], sleepBox = sleepBoxes[i];
                 Button custom = customIgnitionButtons[i];
-                box.SelectedIndexChanged += (s, a) => EngineOptionChanged(box.SelectedItem, sleepBox, custom, Module1.GetProfile(nr), nr);
+                box.SelectedIndexChanged += (s, a) => { if (!engineListsChanging) EngineOptionChanged(box.SelectedItem, sleepBox, custom, Module1.GetProfile(nr), nr); };
             }
             checkBox9.CheckedChanged += (s, a) => timetable_CheckedChanged(checkBox9, Module1.GetProfile(1), button16);
             joinDialogs();
@@ -360,16 +360,23 @@ namespace VCP
         /// <summary>
         /// In Thailand MCR mode (set in the I/O event dialog) the engine turns on only by an
         /// ignition option (DIN4, power voltage or custom ignition), so "Always on" and the
-        /// movement sensor leave the engine-on lists; out of it they are offered again.
+        /// movement sensor leave the engine-on lists; out of it they are offered again. Mono's
+        /// ComboBox raises SelectedIndexChanged while an item is removed, with SelectedItem still
+        /// read from the old list, so the lists change unheard and each profile then takes the
+        /// item its list shows.
         /// </summary>
-        void checkForThailandMCRstatus()
+        unsafe void checkForThailandMCRstatus()
         {
+            engineListsChanging = true;
             foreach (ComboBox box in engineBoxes)
                 foreach (string option in new[] { "Alwayson", "MovSensor" })
                     if (thailandMCRmode)
                         rmItem(box, option, "CustomIgnitionItem");
                     else
                         addItem(box, option);
+            engineListsChanging = false;
+            for (int i = 0; i < Module1.ProfileCount; i++)
+                EngineOptionChanged(engineBoxes[i].SelectedItem, sleepBoxes[i], customIgnitionButtons[i], Module1.GetProfile(i + 1), i + 1);
         }
 
         /// <summary>
