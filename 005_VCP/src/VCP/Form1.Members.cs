@@ -283,8 +283,9 @@ namespace VCP
         }
 
         /// <summary>
-        /// Shows the four profiles in their tabs: engine-on option (1828) with its custom ignition
-        /// button, the sleep modes it allows, the timetable flag of profile 1.
+        /// Shows the four profiles in their tabs: engine-on option (1828), whose custom ignition
+        /// button checkForThailandMCRstatus then sets, the sleep modes it allows, the timetable
+        /// flag of profile 1.
         /// </summary>
         unsafe void FORMS_reload()
         {
@@ -297,7 +298,6 @@ namespace VCP
                     box.SelectedItem = option;
                 else if (box.Items.Count != 0)
                     box.SelectedIndex = 0;
-                EngineOptionChanged(box.SelectedItem, sleepBoxes[i], customIgnitionButtons[i], p, i + 1);
             }
             checkBox9.Checked = Module1.GetProfile(1)->timetableEnabled != 0;
             timetable_CheckedChanged(checkBox9, Module1.GetProfile(1), button16);
